@@ -1,0 +1,10 @@
+namespace IXNOREX
+{
+    /// <summary>
+    /// Declares no members, so it adds nothing beyond the type name.
+    /// </summary>
+    class Define
+    {
+    }
+
+}
