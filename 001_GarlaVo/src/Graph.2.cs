@@ -673,6 +673,29 @@ namespace GarlaVo
                         paintimage_online();
                         flgOnlinePaintChart = false;
                     }
+
+                    //Trục tung đã thay đổi (bàn phím số): vẽ lại nhãn và chart
+                    if (flgGraphDataChanged == true)
+                    {
+                        flgGraphDataChanged = false;
+                        flgLeftAxisLabelUpdate = true;
+                        flgRightAxisLabelUpdate = true;
+                        flgChartReLoad = true;
+                    }
+
+                    //Lưu cài đặt vào file XML
+                    if (flgXMLFileSave == true)
+                    {
+                        flgXMLFileSave = false;
+                        if (string.IsNullOrWhiteSpace(xmlFolderSavePath))
+                        {
+                            MyGraphSystemInfor.XMLWrite();
+                        }
+                        else
+                        {
+                            MyGraphSystemInfor.XMLWrite(xmlFolderSavePath, null);
+                        }
+                    }
                 }
             }
             catch (Exception expt)
@@ -863,6 +886,527 @@ namespace GarlaVo
                 flgXMLFileSave = true;
             }
         }
+
+        /// <summary>
+        /// Mở/đóng bảng cài đặt thời gian của chart.
+        /// </summary>
+        private void buttonChartTimeSettings_Click(object sender, EventArgs e)
+        {
+            groupBoxChartTimeSetting.Visible = !groupBoxChartTimeSetting.Visible;
+            if (groupBoxChartTimeSetting.Visible == true)
+            {
+                groupBoxChartSettings.Visible = false;
+                groupBoxChartTimeSetting.BringToFront();
+            }
+        }
+
+        private void buttonChartTimeSettingClose_Click(object sender, EventArgs e)
+        {
+            groupBoxChartTimeSetting.Visible = false;
+        }
+
+        /// <summary>
+        /// Mở/đóng bảng cài đặt hiển thị của chart.
+        /// </summary>
+        private void buttonChartSettings_Click(object sender, EventArgs e)
+        {
+            groupBoxChartSettings.Visible = !groupBoxChartSettings.Visible;
+            if (groupBoxChartSettings.Visible == true)
+            {
+                groupBoxChartTimeSetting.Visible = false;
+                groupBoxChartSettings.BringToFront();
+            }
+        }
+
+        private void buttonCharSettingClose_Click(object sender, EventArgs e)
+        {
+            groupBoxChartSettings.Visible = false;
+        }
+
+        /// <summary>
+        /// Bật/tắt con trỏ. While it is on the button is HotPink and moving the mouse over the
+        /// chart shows the time and the value of the selected graph chanel.
+        /// </summary>
+        private void buttonCursorsDisplay_Click(object sender, EventArgs e)
+        {
+            cursor_dis = !cursor_dis;
+            MyGraphSystemInfor.MySystemParamater.MyChartInfor.CursorsVisible = cursor_dis;
+            if (cursor_dis == true)
+            {
+                buttonCursorsDisplay.BackColor = Color.HotPink;
+                picture_MouseMove(cursorX, cursorY);
+            }
+            else
+            {
+                buttonCursorsDisplay.BackColor = (ButtonDefaultColor.IsEmpty ? Control.DefaultBackColor : ButtonDefaultColor);
+                labelXaxisPointDisplay.Text = "";
+                labelYaxisPointDisplay.Text = "";
+            }
+        }
+
+        /// <summary>
+        /// Chế độ chart. The list holds only the modes that are not disabled, in the order
+        /// AUTO, HOURS, DAY (see InitializeUIasChartTimeSettings).
+        /// </summary>
+        private void comboBoxChartMode_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (flgUIInitializing == true || comboBoxChartMode.SelectedIndex < 0)
+                return;
+            ChartInfor chartInfor = MyGraphSystemInfor.MySystemParamater.MyChartInfor;
+
+            List<int> modes = new List<int>();
+            if (DisableAutoMode == false)
+            {
+                modes.Add(ChartInfor.CHART_MODE.AUTO_MODE);
+            }
+            if (DisableHoursMode == false)
+            {
+                modes.Add(ChartInfor.CHART_MODE.HOURS_MODE);
+            }
+            if (DisableDateMode == false)
+            {
+                modes.Add(ChartInfor.CHART_MODE.DAY_MODE);
+            }
+            if (comboBoxChartMode.SelectedIndex >= modes.Count)
+                return;
+            chartInfor.ChartMode = modes[comboBoxChartMode.SelectedIndex];
+
+            bool autoMode = (chartInfor.ChartMode == ChartInfor.CHART_MODE.AUTO_MODE);
+            bool dayMode = (chartInfor.ChartMode == ChartInfor.CHART_MODE.DAY_MODE);
+            if (autoMode == true)
+            {
+                ResetAutoTime();
+            }
+            groupBoxChartTimeSettingsDay.Visible = dayMode;
+            groupBoxChartTimeSettingsHours.Visible = (autoMode == false && dayMode == false);
+            cbxAutoModeOfHours.Visible = autoMode;
+            labelChartTime.Visible = autoMode;
+            labelChartTimeUnit.Visible = autoMode;
+
+            ChartTimeChanged();
+        }
+
+        /// <summary>
+        /// Khoảng thời gian của chế độ AUTO: item i = i+1 hours.
+        /// </summary>
+        private void cbxAutoModeOfHours_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (flgUIInitializing == true || cbxAutoModeOfHours.SelectedIndex < 0)
+                return;
+            ChartInfor chartInfor = MyGraphSystemInfor.MySystemParamater.MyChartInfor;
+            chartInfor.AutoModeAsPeriod = (cbxAutoModeOfHours.SelectedIndex + 1) * TimeSpan.TicksPerHour;
+            DateTimePickerAutoModeOfHours.Value = DateTime.Today.AddTicks(chartInfor.AutoModeAsPeriod);
+            ResetAutoTime();
+            ChartTimeChanged();
+        }
+
+        private void DateTimePickerHoursModeOfDay_ValueChanged(object sender, EventArgs e)
+        {
+            if (flgUIInitializing == true)
+                return;
+            MyGraphSystemInfor.MySystemParamater.MyChartInfor.SelectedDay = DateTimePickerHoursModeOfDay.Value.Date.Ticks;
+            ChartTimeChanged();
+        }
+
+        private void DateTimePickerHoursModeOfStart_ValueChanged(object sender, EventArgs e)
+        {
+            if (flgUIInitializing == true)
+                return;
+            // Only the time of day counts (ChartInfor.GetStartDate).
+            MyGraphSystemInfor.MySystemParamater.MyChartInfor.StartTimes[ChartInfor.CHART_MODE.HOURS_MODE] = DateTimePickerHoursModeOfStart.Value.Ticks;
+            ChartTimeChanged();
+        }
+
+        private void DateTimePickerHoursModeOfEnd_ValueChanged(object sender, EventArgs e)
+        {
+            if (flgUIInitializing == true)
+                return;
+            MyGraphSystemInfor.MySystemParamater.MyChartInfor.EndTimes[ChartInfor.CHART_MODE.HOURS_MODE] = DateTimePickerHoursModeOfEnd.Value.Ticks;
+            ChartTimeChanged();
+        }
+
+        private void DateTimePickerDayModeStart_ValueChanged(object sender, EventArgs e)
+        {
+            if (flgUIInitializing == true)
+                return;
+            MyGraphSystemInfor.MySystemParamater.MyChartInfor.StartTimes[ChartInfor.CHART_MODE.DAY_MODE] = DateTimePickerDayModeStart.Value.Date.Ticks;
+            ChartTimeChanged();
+        }
+
+        private void DateTimePickerDayModeEnd_ValueChanged(object sender, EventArgs e)
+        {
+            if (flgUIInitializing == true)
+                return;
+            // The last day shown; ChartInfor.GetEndDate adds the day itself.
+            MyGraphSystemInfor.MySystemParamater.MyChartInfor.EndTimes[ChartInfor.CHART_MODE.DAY_MODE] = DateTimePickerDayModeEnd.Value.Date.Ticks;
+            ChartTimeChanged();
+        }
+
+        /// <summary>
+        /// Chu kỳ lấy mẫu. The logging thread uses it from its next row.
+        /// </summary>
+        private void comboBoxSamplingTime_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (flgUIInitializing == true || comboBoxSamplingTime.SelectedItem == null)
+                return;
+            ChartInfor chartInfor = MyGraphSystemInfor.MySystemParamater.MyChartInfor;
+            chartInfor.SampleTime = (int)comboBoxSamplingTime.SelectedItem;
+            if (chartInfor.ChartMode == ChartInfor.CHART_MODE.AUTO_MODE)
+            {
+                ResetAutoTime();
+                flgXAxisLabelUpdate = true;
+            }
+            flgXMLFileSave = true;
+        }
+
+        private void comboBoxPenWidth_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (flgUIInitializing == true || comboBoxPenWidth.SelectedItem == null)
+                return;
+            MyGraphSystemInfor.MySystemParamater.MyChartInfor.PenWidth = (int)comboBoxPenWidth.SelectedItem;
+            flgChartReLoad = true;
+            flgXMLFileSave = true;
+        }
+
+        private void comboBoxXaxisGrids_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (flgUIInitializing == true || comboBoxXaxisGrids.SelectedItem == null)
+                return;
+            MyGraphSystemInfor.MySystemParamater.MyChartInfor.XAxisGrids = (int)comboBoxXaxisGrids.SelectedItem;
+            flgXAxisLabelUpdate = true;
+            flgChartReLoad = true;
+            flgXMLFileSave = true;
+        }
+
+        private void comboBoxYaxisGrids_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (flgUIInitializing == true || comboBoxYaxisGrids.SelectedItem == null)
+                return;
+            MyGraphSystemInfor.MySystemParamater.MyChartInfor.YAxisGrids = (int)comboBoxYaxisGrids.SelectedItem;
+            flgLeftAxisLabelUpdate = true;
+            flgRightAxisLabelUpdate = true;
+            flgChartReLoad = true;
+            flgXMLFileSave = true;
+        }
+
+        /// <summary>
+        /// Hiển thị lưới: 0 none, 1 X, 2 Y, 3 both (bit 1 = X, bit 2 = Y).
+        /// </summary>
+        private void comboBoxAxisDisplay_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (flgUIInitializing == true || comboBoxAxisDisplay.SelectedIndex < 0)
+                return;
+            ChartInfor chartInfor = MyGraphSystemInfor.MySystemParamater.MyChartInfor;
+            chartInfor.XAxisDisplay = ((comboBoxAxisDisplay.SelectedIndex & 1) != 0);
+            chartInfor.YAxisDisplay = ((comboBoxAxisDisplay.SelectedIndex & 2) != 0);
+            flgXAxisLabelUpdate = true;
+            flgLeftAxisLabelUpdate = true;
+            flgRightAxisLabelUpdate = true;
+            flgChartReLoad = true;
+            flgXMLFileSave = true;
+        }
+
+        /// <summary>
+        /// The chart window changed: new X labels, logs read again for the new window, redraw,
+        /// and the settings saved.
+        /// </summary>
+        private void ChartTimeChanged()
+        {
+            flgXAxisLabelUpdate = true;
+            flgFileReload = true;
+            flgChartReLoad = true;
+            flgXMLFileSave = true;
+        }
+
+        private void pictureBox1_MouseMove(object sender, MouseEventArgs e)
+        {
+            cursorX = e.X;
+            cursorY = e.Y;
+            picture_MouseMove(cursorX, cursorY);
+        }
+
+        /// <summary>
+        /// Kích thước chart thay đổi: the axis labels are placed again, the bitmap is made anew
+        /// by paintimage, and the grid columns follow the new width.
+        /// </summary>
+        private void pictureBox1_Resize(object sender, EventArgs e)
+        {
+            if (flgUIInitializing == true)
+                return;
+            flgLeftAxisLabelUpdate = true;
+            flgRightAxisLabelUpdate = true;
+            flgXAxisLabelUpdate = true;
+            flgChartReLoad = true;
+            ResizeGgvColumns();
+        }
         #endregion Events
+
+        #region CHART
+        /// <summary>
+        /// Vẽ lại toàn bộ chart vào bmap1: background, grid lines, and one line per displayed
+        /// graph chanel from the points of its [device, chanel]. X comes from the time
+        /// (ChartInfor.GetPenXAxisPoint), Y is scaled between LowAxis (bottom) and HighAxis
+        /// (top). A NaN point (empty log cell) breaks the line. Runs on the UI thread (timer1).
+        /// </summary>
+        private void paintimage()
+        {
+            flgPaintimageRunning = true;
+            try
+            {
+                int w = pictureBox1.Width;
+                int h = pictureBox1.Height;
+                if (w <= 1 || h <= 1)
+                {
+                    return;
+                }
+                Bitmap oldBitmap = null;
+                if (bmap1 == null || bmap1.Width != w || bmap1.Height != h)
+                {
+                    oldBitmap = bmap1;
+                    bmap1 = new Bitmap(w, h);
+                }
+
+                GraphSystemInfor.SystemParameter sysParam = MyGraphSystemInfor.MySystemParamater;
+                ChartInfor chartInfor = sysParam.MyChartInfor;
+                using (Graphics g = Graphics.FromImage(bmap1))
+                {
+                    g.Clear(Color.FromArgb(chartInfor.BackColor));
+
+                    //Lưới trục hoành (đường dọc)
+                    if (chartInfor.XAxisDisplay == true && chartInfor.XAxisGrids > 0)
+                    {
+                        using (Pen pen = new Pen(Color.FromArgb(chartInfor.XAxisGridColor)))
+                        {
+                            for (int i = 0; i <= chartInfor.XAxisGrids; i++)
+                            {
+                                int x = (w - 1) * i / chartInfor.XAxisGrids;
+                                g.DrawLine(pen, x, 0, x, h - 1);
+                            }
+                        }
+                    }
+                    //Lưới trục tung (đường ngang)
+                    if (chartInfor.YAxisDisplay == true && chartInfor.YAxisGrids > 0)
+                    {
+                        using (Pen pen = new Pen(Color.FromArgb(chartInfor.YAxisGridColor)))
+                        {
+                            for (int i = 0; i <= chartInfor.YAxisGrids; i++)
+                            {
+                                int y = (h - 1) - ((h - 1) * i / chartInfor.YAxisGrids);
+                                g.DrawLine(pen, 0, y, w - 1, y);
+                            }
+                        }
+                    }
+
+                    long startTicks = chartInfor.GetStartDate().Ticks;
+                    if (chartInfor.GetChartTime() > 0)
+                    {
+                        g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                        lock (chartLogDataLock)
+                        {
+                            List<KeyValuePair<DateTime, double>>[,] data = chartLogData;
+                            foreach (GraphChanelInfor graphChanelInfor in sysParam.GraphChanelInforList)
+                            {
+                                int dev = graphChanelInfor.DeviceSelected;
+                                int ch = graphChanelInfor.ChanelSelected;
+                                double range = graphChanelInfor.HighAxis - graphChanelInfor.LowAxis;
+                                if (graphChanelInfor.DisplayEnable == false || data == null || range <= 0
+                                    || dev < 0 || dev >= data.GetLength(0) || ch < 0 || ch >= data.GetLength(1))
+                                {
+                                    continue;
+                                }
+
+                                using (Pen pen = new Pen(graphChanelInfor.GetRBGColor(), chartInfor.PenWidth))
+                                {
+                                    // Points falling on the same pixel column are reduced to the
+                                    // first, lowest, highest and last of them.
+                                    List<PointF> points = new List<PointF>();
+                                    bool columnOpen = false;
+                                    int column = 0;
+                                    float cx = 0, yFirst = 0, yMin = 0, yMax = 0, yLast = 0;
+                                    foreach (KeyValuePair<DateTime, double> point in data[dev, ch])
+                                    {
+                                        if (double.IsNaN(point.Value))
+                                        {
+                                            if (columnOpen == true)
+                                            {
+                                                AddChartColumn(points, cx, yFirst, yMin, yMax, yLast);
+                                            }
+                                            DrawChartLine(g, pen, points);
+                                            points.Clear();
+                                            columnOpen = false;
+                                            continue;
+                                        }
+                                        float x = (float)chartInfor.GetPenXAxisPoint(w - 1, point.Key.Ticks - startTicks);
+                                        double yValue = (h - 1) - ((point.Value - graphChanelInfor.LowAxis) / range * (h - 1));
+                                        float y = (float)Math.Max(-h, Math.Min(2 * h, yValue));
+                                        if (columnOpen == true && (int)x == column)
+                                        {
+                                            yMin = Math.Min(yMin, y);
+                                            yMax = Math.Max(yMax, y);
+                                            yLast = y;
+                                            continue;
+                                        }
+                                        if (columnOpen == true)
+                                        {
+                                            AddChartColumn(points, cx, yFirst, yMin, yMax, yLast);
+                                        }
+                                        columnOpen = true;
+                                        column = (int)x;
+                                        cx = x;
+                                        yFirst = yMin = yMax = yLast = y;
+                                    }
+                                    if (columnOpen == true)
+                                    {
+                                        AddChartColumn(points, cx, yFirst, yMin, yMax, yLast);
+                                    }
+                                    DrawChartLine(g, pen, points);
+                                }
+                            }
+                        }
+                    }
+                }
+
+                pictureBox1.Image = bmap1;
+                pictureBox1.Invalidate();
+                if (oldBitmap != null)
+                {
+                    oldBitmap.Dispose();
+                }
+            }
+            catch (Exception expt)
+            {
+                Console.WriteLine("paintimage: " + expt.ToString());
+            }
+            finally
+            {
+                flgPaintimageRunning = false;
+            }
+        }
+
+        private static void AddChartColumn(List<PointF> points, float x, float yFirst, float yMin, float yMax, float yLast)
+        {
+            points.Add(new PointF(x, yFirst));
+            if (yMin < yMax)
+            {
+                points.Add(new PointF(x, yMin));
+                points.Add(new PointF(x, yMax));
+                points.Add(new PointF(x, yLast));
+            }
+        }
+
+        /// <summary>
+        /// A single point is drawn as a dot.
+        /// </summary>
+        private static void DrawChartLine(Graphics g, Pen pen, List<PointF> points)
+        {
+            if (points.Count >= 2)
+            {
+                g.DrawLines(pen, points.ToArray());
+            }
+            else if (points.Count == 1)
+            {
+                float r = Math.Max(1f, pen.Width);
+                using (Brush brush = new SolidBrush(pen.Color))
+                {
+                    g.FillEllipse(brush, points[0].X - (r / 2), points[0].Y - (r / 2), r, r);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Thêm mẫu vừa ghi vào log (GetValueSampling, at the time the logging thread wrote
+        /// it) to the chart points and redraw. A channel that was not logged (device hidden or
+        /// offline, chanel offline) gets a NaN point, as its log cell is empty. Points that have
+        /// left the window (AUTO moves with the clock) are dropped.
+        /// </summary>
+        private void paintimage_online()
+        {
+            ChartOnlinePainting = true;
+            try
+            {
+                GraphSystemInfor.SystemParameter sysParam = MyGraphSystemInfor.MySystemParamater;
+                ChartInfor chartInfor = sysParam.MyChartInfor;
+                DateTime sampleTime = lastLoggingTime;
+                DateTime startDate = chartInfor.GetStartDate();
+                bool inChart = chartInfor.NowIsInChartTime(sampleTime);
+
+                lock (chartLogDataLock)
+                {
+                    List<KeyValuePair<DateTime, double>>[,] data = chartLogData;
+                    if (data != null)
+                    {
+                        int devices = Math.Min(Math.Min(sysParam.DeviceConnect, sysParam.DeviceInforList.Count), data.GetLength(0));
+                        for (int i = 0; i < devices; i++)
+                        {
+                            DeviceInfor deviceInfor = sysParam.DeviceInforList[i];
+                            int chanels = Math.Min(deviceInfor.ChanelInforList.Count, data.GetLength(1));
+                            for (int j = 0; j < chanels; j++)
+                            {
+                                ChanelInfor chanelInfor = deviceInfor.ChanelInforList[j];
+                                List<KeyValuePair<DateTime, double>> list = data[i, j];
+                                list.RemoveAll(p => p.Key < startDate);
+                                if (inChart == false)
+                                {
+                                    continue;
+                                }
+                                double value;
+                                if (deviceInfor.Visible == false || deviceInfor.GetOnline() == false || chanelInfor.GetOnline() == false
+                                    || Double.TryParse(chanelInfor.GetValueSampling(), System.Globalization.NumberStyles.Float,
+                                        System.Globalization.CultureInfo.InvariantCulture, out value) == false)
+                                {
+                                    value = double.NaN;
+                                }
+                                list.Add(new KeyValuePair<DateTime, double>(sampleTime, value));
+                            }
+                        }
+                    }
+                }
+                paintimage();
+            }
+            catch (Exception expt)
+            {
+                Console.WriteLine("paintimage_online: " + expt.ToString());
+            }
+            finally
+            {
+                ChartOnlinePainting = false;
+            }
+        }
+
+        /// <summary>
+        /// Con trỏ: the time under x (start + x / width × span) and the value under y for the
+        /// selected graph chanel (GraphChanelSelectedIndex), between its LowAxis and HighAxis.
+        /// Does nothing while the cursors are off.
+        /// </summary>
+        private void picture_MouseMove(int x, int y)
+        {
+            if (cursor_dis == false)
+                return;
+            GraphSystemInfor.SystemParameter sysParam = MyGraphSystemInfor.MySystemParamater;
+            ChartInfor chartInfor = sysParam.MyChartInfor;
+            int w = pictureBox1.Width;
+            int h = pictureBox1.Height;
+            if (w <= 1 || h <= 1)
+                return;
+
+            DateTime time = chartInfor.GetStartDate().AddTicks((long)((double)chartInfor.GetChartTime() * x / (w - 1)));
+            labelXaxisPointDisplay.Text = MakeLongTimeAsString(time);
+
+            int index = chartInfor.GraphChanelSelectedIndex;
+            if (index >= sysParam.GraphChanelInforList.Count)
+            {
+                index = sysParam.GraphChanelInforList.Count - 1;
+            }
+            if (index < 0)
+            {
+                labelYaxisPointDisplay.Text = "";
+                return;
+            }
+            GraphChanelInfor graphChanelInfor = sysParam.GraphChanelInforList[index];
+            ChanelInfor chanelInfor = sysParam.DeviceInforList[graphChanelInfor.DeviceSelected].ChanelInforList[graphChanelInfor.ChanelSelected];
+            double value = graphChanelInfor.LowAxis + ((graphChanelInfor.HighAxis - graphChanelInfor.LowAxis) * ((h - 1) - y) / (h - 1));
+            labelYaxisPointDisplay.Text = chanelInfor.MakeText(value) + " " + chanelInfor.Unit;
+        }
+        #endregion
     }
 }

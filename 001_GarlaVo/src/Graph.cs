@@ -8,7 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 using System.Xml.Serialization;
-using GarlaVo.Datagrid;
 
 namespace GarlaVo
 {
@@ -22,6 +21,140 @@ namespace GarlaVo
     /// </summary>
     public partial class Graph : UserControl
     {
+        #region プロパティ（ホストが設定）
+        /// <summary>
+        /// Devices, channels, traces and chart settings. The host fills it before Start().
+        /// </summary>
+        public GraphSystemInfor MyGraphSystemInfor { get; set; }
+        /// <summary>
+        /// Icon of the keypad dialog (UserControl has none of its own).
+        /// </summary>
+        public Icon Icon { get; set; }
+        public Color ButtonDefaultColor { get; set; }           // Empty：既定の色
+        public bool DebugMode { get; set; }
+        public bool DerectInput { get; set; }                   // TRUE：セルへ直接入力
+        public bool DirectInputAndTenki { get; set; }           // DerectInput時もテンキーを出す
+        public bool DisableAutoMode { get; set; }
+        public bool DisableHoursMode { get; set; }
+        public bool DisableDateMode { get; set; }
+        public bool DisplayChannelTextbox { get; set; }         // TRUE：チャネル名の列(4)を表示
+        public bool HeaderDeviceNameFix { get; set; }           // TRUE：CSVヘッダーのデバイス名をLOGnにする
+        public bool ValueUpdateCycle { get; set; }              // TRUE：現在値はサンプリング値
+        public int DgvWitdhDispMode { get; set; }               // 列幅モード 1,2,3 その他：固定比率
+        public int[] DgvColomnsWidth { get; set; }              // 列幅 0.1%単位（モード2）
+        public LimitMode GraphLimitMode { get; set; }
+        public double LowCustomLimit { get; set; }
+        public double HighCustomLimit { get; set; }
+        #endregion
+
+        #region 内部状態
+        // ThreadReadLogData reads and writes these from its own thread.
+        internal volatile bool chart_dis = false;
+        internal volatile bool run_restartflg = false;
+        internal volatile bool flgFileReload = false;
+        internal volatile bool flgFileLoading = false;
+
+        // 描画要求
+        private volatile bool flgChartReLoad = false;
+        private bool flgPaintimageRunning = false;
+        private volatile bool flgOnlinePaintChart = false;
+        private bool ChartOnlinePainting = false;
+        private bool ChartOnlineWriting = false;
+        private bool flgTimerUpdateRunning = false;
+        private volatile bool flgLeftAxisLabelUpdate = false;
+        private volatile bool flgRightAxisLabelUpdate = false;
+        private volatile bool flgXAxisLabelUpdate = false;
+        private bool flgGraphDataChanged = false;
+        private bool flgXMLFileSave = false;
+        // TRUE while Start() fills the controls, so their change events do not write back.
+        private bool flgUIInitializing = true;
+
+        // カーソル
+        private bool cursor_dis = false;
+        private int cursorX = 0;
+        private int cursorY = 0;
+
+        // 軸ラベル（実行時に生成）
+        private int rightAxisAutoDisplay = -1;                  // 右軸のグラフチャネル 負：右軸なし
+        private List<Label> labelLeftAxisGrids = null;
+        private List<Label> labelRightAxisGrids = null;
+        private List<Label> labelXAxisGrids = null;
+
+        private Bitmap bmap1;
+        private Bitmap bmap2;
+
+        // 最大・最小・平均 [device, chanel]
+        private MaxMinData maxMinData = new MaxMinData();
+
+        // Chart points read from the logs plus the online samples, [device, chanel]. An empty
+        // cell is a NaN point, which breaks the line.
+        private List<KeyValuePair<DateTime, double>>[,] chartLogData = null;
+        private readonly object chartLogDataLock = new object();
+
+        // ログ
+        private string LogSaveFilePath = "";
+        private string loggingFolderPath = "";
+        private string xmlFolderSavePath = "";
+        private int Logging_Count = 0;
+        private bool _bLogContinousFileFlag = false;
+        private bool _bLogErrorFlag = false;
+
+        // Time written in the first cell of each log row; seconds are kept for sample times in
+        // seconds.
+        private const string LogTimeFormat = "yyyy/M/d H:mm:ss";
+
+        // スレッド
+        private ThreadReadLogData threadReadLogData = null;
+        private System.Threading.Thread threadChartLog = null;
+        private volatile bool chartLog_bAbort = false;
+        private DateTime lastLoggingTime;                       // 最後にログを書いた時刻
+        #endregion
+
+        #region コンストラクタ
+        public Graph()
+        {
+            InitializeComponent();
+
+            MyGraphSystemInfor = new GraphSystemInfor();
+            ButtonDefaultColor = Color.Empty;
+            ValueUpdateCycle = true;
+            DgvWitdhDispMode = 0;
+            DgvColomnsWidth = new int[13];
+            GraphLimitMode = LimitMode.GraphAxis;
+            LowCustomLimit = -99999;
+            HighCustomLimit = 99999;
+
+            InitializeDgvHeader();
+
+            // AUTO期間 item i = i+1 hours
+            cbxAutoModeOfHours.Items.Clear();
+            for (int i = 1; i <= 24; i++)
+            {
+                cbxAutoModeOfHours.Items.Add(i);
+            }
+        }
+        #endregion
+        #region InitializeDgvHeader
+        /// <summary>
+        /// 列見出し
+        /// </summary>
+        private void InitializeDgvHeader()
+        {
+            DataGridView1.Columns[0].HeaderText = Properties.Resources.uiTxtDgvDispplay;
+            DataGridView1.Columns[1].HeaderText = Properties.Resources.uiTxtDgvColor;
+            DataGridView1.Columns[2].HeaderText = Properties.Resources.uiTxtDgvDevice;
+            DataGridView1.Columns[3].HeaderText = Properties.Resources.uiTxtDgvChanel;
+            DataGridView1.Columns[4].HeaderText = Properties.Resources.uiTxtDgvChanel;
+            DataGridView1.Columns[5].HeaderText = Properties.Resources.uiTxtDgvLowLimit;
+            DataGridView1.Columns[6].HeaderText = Properties.Resources.uiTxtDgvHighLimit;
+            DataGridView1.Columns[7].HeaderText = Properties.Resources.uiTxtDgvValue;
+            DataGridView1.Columns[8].HeaderText = Properties.Resources.uiTxtDgvMaxValue;
+            DataGridView1.Columns[9].HeaderText = Properties.Resources.uiTxtDgvMinValue;
+            DataGridView1.Columns[10].HeaderText = Properties.Resources.uiTxtDgvAverageValue;
+            DataGridView1.Columns[11].HeaderText = Properties.Resources.uiTxtDgvCursors;
+            DataGridView1.Columns[12].HeaderText = Properties.Resources.uiTxtDgvUnit;
+        }
+        #endregion
         #region ResizeGgvColumns
         private void ResizeGgvColumns()
         {
@@ -463,7 +596,7 @@ namespace GarlaVo
             }
             else
             {
-                comboBoxChartMode.Items.Add(GarlaVo.Properties.Resources.uiListChartModeItem1);
+                comboBoxChartMode.Items.Add(GarlaVo.Properties.Resources.uiListChartModeItem2);
             }
             if (DisableDateMode == true)
             {
@@ -476,7 +609,7 @@ namespace GarlaVo
             }
             else
             {
-                comboBoxChartMode.Items.Add(GarlaVo.Properties.Resources.uiListChartModeItem2);
+                comboBoxChartMode.Items.Add(GarlaVo.Properties.Resources.uiListChartModeItem1);
             }
             //resaive
             if (index < comboBoxChartMode.Items.Count)
@@ -491,7 +624,7 @@ namespace GarlaVo
                 MySetChart.ChartMode = 0;
             }
 
-            if (MySetChart.ChartMode == (int)ChartInfor.ChartRoomMode.CHART_AUTO_MODE)
+            if (MySetChart.ChartMode == (int)ChartInfor.CHART_MODE.AUTO_MODE)
             {
                 groupBoxChartTimeSettingsDay.Visible = false;
                 groupBoxChartTimeSettingsHours.Visible = false;
@@ -501,7 +634,7 @@ namespace GarlaVo
                 labelChartTimeUnit.Visible = true;
             }
             else if (
-                 MySetChart.ChartMode == (int)ChartInfor.ChartRoomMode.CHART_DAY_MODE
+                 MySetChart.ChartMode == (int)ChartInfor.CHART_MODE.DAY_MODE
                  )
             {
                 groupBoxChartTimeSettingsDay.Visible = true;
@@ -536,51 +669,51 @@ namespace GarlaVo
             DateTimePickerHoursModeOfDay.Value = new DateTime(MySetChart.SelectedDay);
 
 
-            if (MySetChart.StartTimes[(int)ChartInfor.ChartRoomMode.CHART_HOURS_MODE] < DateTimePickerHoursModeOfStart.MinDate.Ticks)
+            if (MySetChart.StartTimes[(int)ChartInfor.CHART_MODE.HOURS_MODE] < DateTimePickerHoursModeOfStart.MinDate.Ticks)
             {
-                MySetChart.StartTimes[(int)ChartInfor.ChartRoomMode.CHART_HOURS_MODE] = DateTimePickerHoursModeOfStart.MinDate.Ticks;
+                MySetChart.StartTimes[(int)ChartInfor.CHART_MODE.HOURS_MODE] = DateTimePickerHoursModeOfStart.MinDate.Ticks;
             }
-            if (MySetChart.StartTimes[(int)ChartInfor.ChartRoomMode.CHART_HOURS_MODE] > DateTimePickerHoursModeOfStart.MaxDate.Ticks)
+            if (MySetChart.StartTimes[(int)ChartInfor.CHART_MODE.HOURS_MODE] > DateTimePickerHoursModeOfStart.MaxDate.Ticks)
             {
-                MySetChart.StartTimes[(int)ChartInfor.ChartRoomMode.CHART_HOURS_MODE] = DateTimePickerHoursModeOfStart.MaxDate.Ticks;
+                MySetChart.StartTimes[(int)ChartInfor.CHART_MODE.HOURS_MODE] = DateTimePickerHoursModeOfStart.MaxDate.Ticks;
             }
 
-            DateTime nowDate_s = new DateTime(MySetChart.StartTimes[(int)ChartInfor.ChartRoomMode.CHART_HOURS_MODE]);
+            DateTime nowDate_s = new DateTime(MySetChart.StartTimes[(int)ChartInfor.CHART_MODE.HOURS_MODE]);
 
             DateTimePickerHoursModeOfStart.Value = nowDate_s;
 
-            if (MySetChart.EndTimes[(int)ChartInfor.ChartRoomMode.CHART_HOURS_MODE] < DateTimePickerHoursModeOfEnd.MinDate.Ticks)
+            if (MySetChart.EndTimes[(int)ChartInfor.CHART_MODE.HOURS_MODE] < DateTimePickerHoursModeOfEnd.MinDate.Ticks)
             {
-                MySetChart.EndTimes[(int)ChartInfor.ChartRoomMode.CHART_HOURS_MODE] = DateTimePickerHoursModeOfEnd.MinDate.Ticks;
+                MySetChart.EndTimes[(int)ChartInfor.CHART_MODE.HOURS_MODE] = DateTimePickerHoursModeOfEnd.MinDate.Ticks;
             }
-            if (MySetChart.EndTimes[(int)ChartInfor.ChartRoomMode.CHART_HOURS_MODE] > DateTimePickerHoursModeOfEnd.MaxDate.Ticks)
+            if (MySetChart.EndTimes[(int)ChartInfor.CHART_MODE.HOURS_MODE] > DateTimePickerHoursModeOfEnd.MaxDate.Ticks)
             {
-                MySetChart.EndTimes[(int)ChartInfor.ChartRoomMode.CHART_HOURS_MODE] = DateTimePickerHoursModeOfEnd.MaxDate.Ticks;
+                MySetChart.EndTimes[(int)ChartInfor.CHART_MODE.HOURS_MODE] = DateTimePickerHoursModeOfEnd.MaxDate.Ticks;
             }
-            DateTimePickerHoursModeOfEnd.Value = new DateTime(MySetChart.EndTimes[(int)ChartInfor.ChartRoomMode.CHART_HOURS_MODE]);
+            DateTimePickerHoursModeOfEnd.Value = new DateTime(MySetChart.EndTimes[(int)ChartInfor.CHART_MODE.HOURS_MODE]);
 
             //
             //DateTimePickerDayMode
-            if (MySetChart.StartTimes[(int)ChartInfor.ChartRoomMode.CHART_DAY_MODE] < DateTimePickerDayModeStart.MinDate.Ticks)
+            if (MySetChart.StartTimes[(int)ChartInfor.CHART_MODE.DAY_MODE] < DateTimePickerDayModeStart.MinDate.Ticks)
             {
-                MySetChart.StartTimes[(int)ChartInfor.ChartRoomMode.CHART_DAY_MODE] = DateTimePickerDayModeStart.MinDate.Ticks;
+                MySetChart.StartTimes[(int)ChartInfor.CHART_MODE.DAY_MODE] = DateTimePickerDayModeStart.MinDate.Ticks;
             }
-            if (MySetChart.StartTimes[(int)ChartInfor.ChartRoomMode.CHART_DAY_MODE] > DateTimePickerDayModeStart.MaxDate.Ticks)
+            if (MySetChart.StartTimes[(int)ChartInfor.CHART_MODE.DAY_MODE] > DateTimePickerDayModeStart.MaxDate.Ticks)
             {
-                MySetChart.StartTimes[(int)ChartInfor.ChartRoomMode.CHART_DAY_MODE] = DateTimePickerDayModeStart.MaxDate.Ticks;
+                MySetChart.StartTimes[(int)ChartInfor.CHART_MODE.DAY_MODE] = DateTimePickerDayModeStart.MaxDate.Ticks;
             }
 
-            DateTimePickerDayModeStart.Value = new DateTime(MySetChart.StartTimes[(int)ChartInfor.ChartRoomMode.CHART_DAY_MODE]);
+            DateTimePickerDayModeStart.Value = new DateTime(MySetChart.StartTimes[(int)ChartInfor.CHART_MODE.DAY_MODE]);
 
-            if (MySetChart.EndTimes[(int)ChartInfor.ChartRoomMode.CHART_DAY_MODE] < DateTimePickerDayModeEnd.MinDate.Ticks)
+            if (MySetChart.EndTimes[(int)ChartInfor.CHART_MODE.DAY_MODE] < DateTimePickerDayModeEnd.MinDate.Ticks)
             {
-                MySetChart.EndTimes[(int)ChartInfor.ChartRoomMode.CHART_DAY_MODE] = DateTimePickerDayModeEnd.MinDate.Ticks;
+                MySetChart.EndTimes[(int)ChartInfor.CHART_MODE.DAY_MODE] = DateTimePickerDayModeEnd.MinDate.Ticks;
             }
-            if (MySetChart.EndTimes[(int)ChartInfor.ChartRoomMode.CHART_DAY_MODE] > DateTimePickerDayModeEnd.MaxDate.Ticks)
+            if (MySetChart.EndTimes[(int)ChartInfor.CHART_MODE.DAY_MODE] > DateTimePickerDayModeEnd.MaxDate.Ticks)
             {
-                MySetChart.EndTimes[(int)ChartInfor.ChartRoomMode.CHART_DAY_MODE] = DateTimePickerDayModeEnd.MaxDate.Ticks;
+                MySetChart.EndTimes[(int)ChartInfor.CHART_MODE.DAY_MODE] = DateTimePickerDayModeEnd.MaxDate.Ticks;
             }
-            DateTimePickerDayModeEnd.Value = new DateTime(MySetChart.EndTimes[(int)ChartInfor.ChartRoomMode.CHART_DAY_MODE]);
+            DateTimePickerDayModeEnd.Value = new DateTime(MySetChart.EndTimes[(int)ChartInfor.CHART_MODE.DAY_MODE]);
             //
             //AutoModeOfHours
             DateTime TimeAutoMode;
@@ -599,6 +732,27 @@ namespace GarlaVo
 
             //CharTimeSetting Closeボタン
             buttonChartTimeSettingClose.Text = Properties.Resources.uiTxButtonClose;
+        }
+        #endregion
+        #region ResetAutoTime
+
+        /// <summary>
+        /// Sets the AUTO window so that it ends now, rounded up to the sample period, and starts
+        /// AutoModeAsPeriod earlier. Example: at 10:20:31 with a 1 min sample and a 1 h period the
+        /// window is 9:21:00 to 10:21:00. Touches no control.
+        /// </summary>
+        private void ResetAutoTime()
+        {
+            ChartInfor MySetChart = MyGraphSystemInfor.MySystemParamater.MyChartInfor;
+            long period = TimeSpan.TicksPerSecond * MySetChart.GetSampleTime();
+            long now = DateTime.Now.Ticks;
+            long end = now - (now % period);
+            if (end < now)
+            {
+                end += period;
+            }
+            MySetChart.EndTimes[ChartInfor.CHART_MODE.AUTO_MODE] = end;
+            MySetChart.StartTimes[ChartInfor.CHART_MODE.AUTO_MODE] = end - MySetChart.AutoModeAsPeriod;
         }
         #endregion
         #region InitializeUIasChartSettings
@@ -808,6 +962,265 @@ namespace GarlaVo
                     MessageBox.Show(message);
                 }
             }
+        }
+        #endregion
+        #region ThreadChartLog
+
+        /// <summary>
+        /// ログ書込みスレッド開始
+        /// </summary>
+        private void ThreadChartLogStart()
+        {
+            if (threadChartLog != null)
+            {
+                return;
+            }
+            chartLog_bAbort = false;
+            threadChartLog = new System.Threading.Thread(ThreadChartLogMethod);
+            threadChartLog.IsBackground = true;
+            threadChartLog.Start();
+        }
+
+        /// <summary>
+        /// ログ書込みスレッド終了
+        /// </summary>
+        private void ThreadChartLogEnd()
+        {
+            if (threadChartLog == null)
+            {
+                return;
+            }
+            chartLog_bAbort = true;
+            threadChartLog.Join(2000);
+            threadChartLog = null;
+        }
+
+        /// <summary>
+        /// Waits for the next multiple of the sample period (1 min samples fall on whole minutes)
+        /// and, while the system is online, writes one log row. The period is read again on every
+        /// pass, so a new sample time applies from the next row. Touches no control: the timer
+        /// draws the new sample when it sees flgOnlinePaintChart.
+        /// </summary>
+        private void ThreadChartLogMethod()
+        {
+            while (chartLog_bAbort == false)
+            {
+                long period = TimeSpan.TicksPerSecond * MyGraphSystemInfor.MySystemParamater.MyChartInfor.GetSampleTime();
+                long now = DateTime.Now.Ticks;
+                DateTime next = new DateTime(now - (now % period) + period);
+
+                // Sleeps in short steps so that ThreadChartLogEnd does not wait a whole period.
+                while (chartLog_bAbort == false && DateTime.Now < next)
+                {
+                    long rest = (next - DateTime.Now).Ticks / TimeSpan.TicksPerMillisecond + 1;
+                    System.Threading.Thread.Sleep((int)Math.Min(rest, 200));
+                }
+                if (chartLog_bAbort == true)
+                {
+                    break;
+                }
+
+                if (MyGraphSystemInfor.Online == true)
+                {
+                    try
+                    {
+                        DateTime nowDate = DateTime.Now;
+                        // The AUTO window follows the clock, so the new sample is inside it.
+                        if (MyGraphSystemInfor.MySystemParamater.MyChartInfor.ChartMode == ChartInfor.CHART_MODE.AUTO_MODE)
+                        {
+                            ResetAutoTime();
+                            flgXAxisLabelUpdate = true;
+                        }
+                        WriteLogData(nowDate);
+                        lastLoggingTime = nowDate;
+                        flgOnlinePaintChart = true;
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine("ThreadChartLog: " + ex.Message);
+                    }
+                }
+            }
+        }
+        #endregion
+        #region ThreadReadLogData
+
+        /// <summary>
+        /// ログ読込みスレッド開始
+        /// </summary>
+        private void ThreadReadLogDataStart()
+        {
+            if (threadReadLogData != null)
+            {
+                return;
+            }
+            threadReadLogData = new ThreadReadLogData(this);
+            threadReadLogData.ProcStart();
+        }
+
+        /// <summary>
+        /// ログ読込みスレッド終了
+        /// </summary>
+        private void ThreadReadLogDataEnd()
+        {
+            if (threadReadLogData == null)
+            {
+                return;
+            }
+            threadReadLogData.ProcEnd();
+            threadReadLogData = null;
+        }
+
+        /// <summary>
+        /// Reads the day files from the chart start to the chart end, keeps the rows inside the
+        /// window as chart points per [device, chanel] and works out min, max and average of
+        /// them. Runs on the ThreadReadLogData thread, so it touches no control; the timer
+        /// redraws when it sees flgChartReLoad.
+        /// </summary>
+        internal void readlogdata()
+        {
+            flgFileLoading = true;
+            try
+            {
+                GraphSystemInfor.SystemParameter sysParam = MyGraphSystemInfor.MySystemParamater;
+                ChartInfor chartInfor = sysParam.MyChartInfor;
+                DateTime startDate = chartInfor.GetStartDate();
+                DateTime endDate = chartInfor.GetEndDate();
+                int devices = sysParam.DeviceInforList.Count;
+                int chanels = sysParam.ChanelNoMax;
+                // Data rows hold only the first DeviceConnect devices.
+                int logDevices = Math.Min(sysParam.DeviceConnect, devices);
+
+                List<KeyValuePair<DateTime, double>>[,] data = new List<KeyValuePair<DateTime, double>>[devices, chanels];
+                for (int i = 0; i < devices; i++)
+                {
+                    for (int j = 0; j < chanels; j++)
+                    {
+                        data[i, j] = new List<KeyValuePair<DateTime, double>>();
+                    }
+                }
+                MaxMinData newMaxMinData = new MaxMinData();
+                newMaxMinData.Allocate(devices, chanels);
+
+                string folder = loggingFolderPath;
+                if (string.IsNullOrWhiteSpace(folder))
+                {
+                    folder = System.Windows.Forms.Application.StartupPath;
+                }
+
+                // One file per day: <folder>\Logging\<yyyy>\<M>\<yyyy>_<M>_<d>.csv
+                for (DateTime day = startDate.Date; day <= endDate; day = day.AddDays(1))
+                {
+                    string path = Path.Combine(folder, "Logging", day.Year.ToString(), day.Month.ToString(),
+                        string.Format("{0}_{1}_{2}.csv", day.Year, day.Month, day.Day));
+                    if (File.Exists(path) == false)
+                    {
+                        continue;
+                    }
+
+                    // The logging thread may append while the file is open.
+                    using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    using (StreamReader sr = new StreamReader(fs, Encoding.GetEncoding("Shift-JIS")))
+                    {
+                        string line;
+                        int lineNo = 0;
+                        DateTime lastTime = startDate;
+                        while ((line = sr.ReadLine()) != null)
+                        {
+                            lineNo++;
+                            // ヘッダー2行
+                            if (lineNo <= 2)
+                            {
+                                continue;
+                            }
+                            string[] cells = line.Split(',');
+                            DateTime time;
+                            if (DateTime.TryParseExact(cells[0], LogTimeFormat, System.Globalization.CultureInfo.InvariantCulture,
+                                System.Globalization.DateTimeStyles.None, out time) == false)
+                            {
+                                // Restart row (empty cells): the recording stopped here, so every
+                                // line is broken.
+                                for (int i = 0; i < logDevices; i++)
+                                {
+                                    for (int j = 0; j < chanels; j++)
+                                    {
+                                        data[i, j].Add(new KeyValuePair<DateTime, double>(lastTime, double.NaN));
+                                    }
+                                }
+                                continue;
+                            }
+                            if (time < startDate || time > endDate)
+                            {
+                                continue;
+                            }
+                            lastTime = time;
+
+                            for (int i = 0; i < logDevices; i++)
+                            {
+                                for (int j = 0; j < chanels; j++)
+                                {
+                                    int col = 1 + (i * chanels) + j;
+                                    double value;
+                                    if (col >= cells.Length || Double.TryParse(cells[col], System.Globalization.NumberStyles.Float,
+                                        System.Globalization.CultureInfo.InvariantCulture, out value) == false)
+                                    {
+                                        value = double.NaN;
+                                    }
+                                    data[i, j].Add(new KeyValuePair<DateTime, double>(time, value));
+
+                                    if (double.IsNaN(value) == false)
+                                    {
+                                        if (newMaxMinData.valueAxist[i, j] == false)
+                                        {
+                                            newMaxMinData.minValue[i, j] = value;
+                                            newMaxMinData.maxValue[i, j] = value;
+                                            newMaxMinData.valueAxist[i, j] = true;
+                                        }
+                                        newMaxMinData.minValue[i, j] = Math.Min(newMaxMinData.minValue[i, j], value);
+                                        newMaxMinData.maxValue[i, j] = Math.Max(newMaxMinData.maxValue[i, j], value);
+                                        newMaxMinData.averageSum[i, j] += value;
+                                        newMaxMinData.averageCount[i, j] += 1;
+                                        newMaxMinData.averagevalue[i, j] = newMaxMinData.averageSum[i, j] / (double)newMaxMinData.averageCount[i, j];
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+
+                lock (chartLogDataLock)
+                {
+                    chartLogData = data;
+                }
+                maxMinData = newMaxMinData;
+                flgChartReLoad = true;
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("readlogdata: " + ex.Message);
+            }
+            finally
+            {
+                flgFileLoading = false;
+            }
+        }
+        #endregion
+        #region MakeTimeAsString
+
+        /// <summary>
+        /// ログの時刻セル（readlogdataが同じ書式で読み戻す）
+        /// </summary>
+        private string MakeLongTimeAsString(DateTime dt)
+        {
+            return (dt.ToString(LogTimeFormat, System.Globalization.CultureInfo.InvariantCulture));
+        }
+
+        /// <summary>
+        /// X軸ラベルの時刻
+        /// </summary>
+        private string MakeShortTimeAsString(DateTime dt)
+        {
+            return (dt.ToString(Properties.Resources.timeShortFormat));
         }
         #endregion
         #region LogWriteHeader
@@ -1046,6 +1459,55 @@ namespace GarlaVo
         }
         #endregion
         #region パブリックメソッド
+
+        /// <summary>
+        /// 表示・ロギング開始. The host calls this once MyGraphSystemInfor holds the devices,
+        /// ChanelNoMax, DeviceConnect and one GraphChanelInfor per grid row (and after
+        /// SetLoggingPath, if any). Logging writes rows only while MyGraphSystemInfor.Online.
+        /// </summary>
+        public void Start()
+        {
+            GraphSystemInfor.SystemParameter sysParam = MyGraphSystemInfor.MySystemParamater;
+
+            flgUIInitializing = true;
+            maxMinData.Allocate(sysParam.DeviceInforList.Count, sysParam.ChanelNoMax);
+
+            // One grid row per graph chanel
+            DataGridView1.Rows.Clear();
+            for (int i = 0; i < sysParam.GraphChanelInforList.Count; i++)
+            {
+                DataGridView1.Rows.Add();
+            }
+            DataGridView1.Columns[4].Visible = DisplayChannelTextbox;
+            UpdateDataToDgv();
+            ResizeGgvColumns();
+
+            InitializeUIasChartTimeSettings();
+            InitializeUIasChartSettings();
+            InitializeUIasCursorsSettings();
+            InitializeButtonColor();
+            InitializePicture();
+            flgUIInitializing = false;
+
+            flgLeftAxisLabelUpdate = true;
+            flgRightAxisLabelUpdate = true;
+            flgXAxisLabelUpdate = true;
+            flgChartReLoad = true;
+            timer1.Start();
+
+            StartReadLogData(true);
+            StartLogging(true);
+        }
+
+        /// <summary>
+        /// 表示・ロギング終了（ログ書込みと読込みのスレッド、タイマー）
+        /// </summary>
+        public void Stop()
+        {
+            timer1.Stop();
+            StartLogging(false);
+            StartReadLogData(false);
+        }
 
         /// <summary>
         /// Logファイルの保存先を設定

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
-using IXNOREX.QDM101DataSettingMgr;
 
 namespace IXNOREX
 {

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using IXNOREX.Properties;
-using IXNOREX.QDM101DataSettingMgr;
 
 namespace IXNOREX
 {
@@ -44,11 +43,11 @@ namespace IXNOREX
 					_task.ComPortOpen = false;
 					// In offline mode the channel count and spec type are flagged to be read again
 					// once the link is back.
-					if (_task.OnlineStat == ELLmodes._Offline)
+					if (_task.OnlineStat == OnlineStatus._Offline)
 					{
 						_task.ReReadQDM1_2or4CH_Flg = true;
 					}
-					if (_task.OnlineStat == ELLmodes._Offline)
+					if (_task.OnlineStat == OnlineStatus._Offline)
 					{
 						_task.ReReadQDM1_SpecOrStandard_Flg = true;
 					}
@@ -73,7 +72,7 @@ namespace IXNOREX
 						if (!flag)
 						{
 							_task.ComPortOpen = false;
-							if (_task.OnlineStat == ELLmodes._Offline)
+							if (_task.OnlineStat == OnlineStatus._Offline)
 							{
 								_task.ReReadQDM1_2or4CH_Flg = true;
 								_task.ReReadQDM1_SpecOrStandard_Flg = true;
@@ -91,11 +90,11 @@ namespace IXNOREX
 					catch
 					{
 						_task.ComPortOpen = false;
-						if (_task.OnlineStat == ELLmodes._Offline)
+						if (_task.OnlineStat == OnlineStatus._Offline)
 						{
 							_task.ReReadQDM1_2or4CH_Flg = true;
 						}
-						if (_task.OnlineStat == ELLmodes._Offline)
+						if (_task.OnlineStat == OnlineStatus._Offline)
 						{
 							_task.ReReadQDM1_SpecOrStandard_Flg = true;
 						}
@@ -215,7 +214,7 @@ namespace IXNOREX
 					_task.DataRD[dicKey] = num2;
 				}
 			}
-			else if (ecst >= Ecst._NAK1)
+			else if (ecst >= Ecst._NonCmd)
 			{
 				_task.ComunicationError[nEqNo] = true;
 				_task.ReadOptionError[nEqNo] = true;
@@ -276,22 +275,22 @@ namespace IXNOREX
 					}
 					if (_task.GetEListType(sznCom) != EListType._OneKmk)
 					{
-						_task.ThreadReadStart(new List<short>(nEqNo), _task.GetItemList(_task.GetEListType(sznCom), 0), flagErrReturn: true, onefalse: true);
+						_task.ThreadReadStart(new List<short> { (short)nEqNo }, _task.GetItemList(_task.GetEListType(sznCom), 0), bReadDisp: true, ReloadAfterWriteFlg: true);
 					}
 				}
-				else if (ecst2 >= Ecst._NAK1)
+				else if (ecst2 >= Ecst._NonCmd)
 				{
 					_task.ReadError = true;
 				}
 			}
 			// Protocol refusals from NAK1 through DATA_INVALID count as download and write errors;
 			// no response and worse also marks the device as having a link error.
-			if (ecst >= Ecst._NAK1 && ecst <= Ecst._DATA_INVALID)
+			if (ecst >= Ecst._NonCmd && ecst <= Ecst._KeyStat)
 			{
 				_task.Download_WriteError = true;
 				_task.WriteError = true;
 			}
-			else if (ecst >= Ecst._NO_RESPONSE)
+			else if (ecst >= Ecst._NonRespon)
 			{
 				_task.ComunicationError[nEqNo] = true;
 				_task.WriteError = true;
@@ -361,7 +360,7 @@ namespace IXNOREX
 						num2 = _task.DataRead[Common.GetDicKey(139, 0, nEqNo)];
 						num3 = _task.DataRead[Common.GetDicKey(137, 0, nEqNo)];
 					}
-					if (_task.RDFStat == ERDFs._Default)
+					if (_task.RDFStat == ERDFs._NoneFile)
 					{
 						num = _task.DataDefaut[Common.GetDicKey(138, 0, nEqNo)];
 						num2 = _task.DataDefaut[Common.GetDicKey(139, 0, nEqNo)];

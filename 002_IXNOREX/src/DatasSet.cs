@@ -138,7 +138,7 @@ namespace IXNOREX
                     // never clear it, so one failure marks the whole batch as failed.
                     if (_task.Download_WriteError == false)
                     {
-                        if (nRet != Ecst.Success)
+                        if (nRet != Ecst._OK)
                         {
                             _task.Download_WriteError = true;
                         }
@@ -281,7 +281,7 @@ namespace IXNOREX
                 while (_bAbort == false)
                 {
                     //1コモンビットデバイス読み出し
-                    RegularReadingProc(_task.RunItemArr[_nEqIndex - 1]);
+                    if (_nEqIndex <= _task.RunItemArr.Count) RegularReadingProc(_task.RunItemArr[_nEqIndex - 1]);
 
                     //次のExPCに進める
                     _nEqIndex++;
@@ -379,7 +379,7 @@ namespace IXNOREX
                 nRet = _task.ComErrMk(nEqNo, szValue);
 
                 //正常応答
-                if (nRet == Ecst.Success)
+                if (nRet == Ecst._OK)
                 {
                     //応答データをDataRDに格納する
                     for (ushort index = 0; index < nValueCnt; index++)

@@ -309,7 +309,7 @@ namespace IXNOREX
             {
                 string key = Common.GetDicKey(103, 0, _task.RunItemArr[i]);
 
-                if ((int)_task.OnlineStat == (int)EOnline_Stat.OffLine && !_task.DataEmpty[key])
+                if ((int)_task.OnlineStat == (int)OnlineStatus._Offline && !_task.DataEmpty[key])
                 {
 
                     dgvNo[CH1No, i].Style.BackColor = Color.White;
@@ -389,7 +389,7 @@ namespace IXNOREX
 
                         // The register is written only when offline with RDFStat equal to
                         // _QDMFile. SubDispUpdateReq is raised in every case.
-                        if (_task.RDFStat == ERDFs._QDMFile && _task.OnlineStat == EOnline_Stat.OffLine)
+                        if (_task.RDFStat == ERDFs._QDMFile && _task.OnlineStat == OnlineStatus._Offline)
                         {
                             // The ushort cast keeps only the low 16 bits of the stored value.
                             int ITemp = (ushort)_task.DataRD[key];
@@ -505,7 +505,7 @@ namespace IXNOREX
                         if (cell.GetType() == typeof(DataGridViewComboBoxCell))
                         {
                             string key = Common.GetDicKey(103, 1, _task.OCK.Connectdevice[i] + 1);
-                            if (_task.OnlineStat != EOnline_Stat.OffLine || (!_task.DataEmpty[key] && _task.ComPortOpen
+                            if (_task.OnlineStat != OnlineStatus._Offline || (!_task.DataEmpty[key] && _task.ComPortOpen
                             ))
                             {
                                 System.Windows.Forms.SendKeys.Send("{F4}");

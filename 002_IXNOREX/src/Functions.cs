@@ -272,3 +272,49 @@ namespace IXNOREX
             MV_CH4 = 15; //3番目チャンネル　現在値モニタ
     }
 }
+
+namespace IXNOREX
+{
+    /// <summary>
+    /// Bit masks of the QDM status word (item 103, Mon1_StateFlag), passed to
+    /// StateMgr.BitONCheck. The bit positions are not documented in the code; each name is
+    /// given its own bit.
+    /// </summary>
+    public enum EStateBit
+    {
+        AT = 0x0001,                        // 自動チューニング中
+        ControlAllowed_Prohibited = 0x0002, // 制御許可禁止
+    }
+
+    /// <summary>
+    /// Screen numbers compared with TaskMgr.SelectedNodeNo by formOutputSetting. The values lie
+    /// outside the node numbers 0 to 4 the main grid uses, so no grid node matches them.
+    /// </summary>
+    public enum ERDFNo
+    {
+        Temp = 5,
+        MV = 6,
+    }
+
+    /// <summary>
+    /// Status groups held in item 137 (TaskMgr.OptionFlag); a device of any of these groups
+    /// gets editable rows in formOutputSetting.
+    /// </summary>
+    public enum EStatusGroup
+    {
+        HC_UDC,
+        QUD,
+        PRH_PRF_QDH,
+        TOS,
+    }
+
+    /// <summary>
+    /// Combo item indexes of the event output selection; the item index equals the bit value,
+    /// so cSELECT_ON (index 0) clears the bit.
+    /// </summary>
+    public enum EMainEventOut
+    {
+        cSELECT_ON = 0,
+        cSELECT_OFF = 1,
+    }
+}

@@ -13,7 +13,7 @@ using TalvilioComm_V205;
 using GarlaVo;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.FileIO;
-using TenKeyLibrary;
+using GarlaVo.TenKey;
 using IXNOREX.Properties;
 
 namespace IXNOREX
@@ -302,7 +302,7 @@ namespace IXNOREX
                     {
                         _bATFlag[nCHNo] = false;
                         //AT終了後、PID関連項目を読み直す
-                        ThreadReadStart(new List<short>((short)nEqNo), GetItemList(EListType._PID));
+                        ThreadReadStart(new List<short> { (short)nEqNo }, GetItemList(EListType._PID));
                     }
                 }
             }
@@ -340,7 +340,7 @@ namespace IXNOREX
                             if (DataRD[Common.GetDicKey(56, nCHNo + 1, 1)] == 2)
                             {
                                 _ControlAllow_ProhibiteFlag[nCHNo] = true;
-                                ThreadReadStart(new List<short>((short)nEqNo), GetItemList(EListType._ControlAllowProbihite));
+                                ThreadReadStart(new List<short> { (short)nEqNo }, GetItemList(EListType._ControlAllowProbihite));
                                 //遠隔入力の「リードオール」で４CHを１CHを読み込む場合、
                                 //１CHだけフラグを切り替えると、他CHがリセットされている場合が
                                 //あるので、その対策として、入力1～4をリードした後、
@@ -361,7 +361,7 @@ namespace IXNOREX
                             else if(DataRD[Common.GetDicKey(56, nCHNo + 1, 1)] == 1)
                             {
                                 _ControlAllow_ProhibiteFlag[nCHNo] = true;
-                                ThreadReadStart(new List<short>((short)nEqNo), GetItemList(EListType._ControlAllowProbihite));
+                                ThreadReadStart(new List<short> { (short)nEqNo }, GetItemList(EListType._ControlAllowProbihite));
                             }
                         }
                     }
@@ -382,7 +382,7 @@ namespace IXNOREX
                             if (DataRD[Common.GetDicKey(56, nCHNo + 1, 1)] == 2)
                             {
                                 _ControlAllow_ProhibiteFlag[nCHNo] = false;
-                                ThreadReadStart(new List<short>((short)nEqNo), GetItemList(EListType._ControlAllowProbihite));
+                                ThreadReadStart(new List<short> { (short)nEqNo }, GetItemList(EListType._ControlAllowProbihite));
                                 for (int id = 0; id < 4; id++)
                                 {
                                     if (Mon1_StateFlag[id].BitONCheck((int)EStateBit.ControlAllowed_Prohibited) == true)
@@ -398,7 +398,7 @@ namespace IXNOREX
                             else if (DataRD[Common.GetDicKey(56, nCHNo + 1, 1)] == 1)
                             {
                                 _ControlAllow_ProhibiteFlag[nCHNo] = false;
-                                ThreadReadStart(new List<short>((short)nEqNo), GetItemList(EListType._ControlAllowProbihite));
+                                ThreadReadStart(new List<short> { (short)nEqNo }, GetItemList(EListType._ControlAllowProbihite));
 
                             }
                         }
@@ -2070,6 +2070,7 @@ namespace IXNOREX
         /// </summary>
         public void ThreadRegularReadingStart()
         {
+            ThreadRegularReadingEnd();
             _threadRegularReading = new ThreadRegularReading(this);
             _threadRegularReading.ProcStart();
         }
@@ -2758,11 +2759,11 @@ namespace IXNOREX
         /// </summary>
         public void SettingProcHighLowUnit32Value(ushort nCom, int CHNo, Control owner)
         {
-            TenKeyLibrary.Tenkey tenkey;
-            TenKeyLibrary.Tenkey.SettingEventHandler handler = new TenKeyLibrary.Tenkey.SettingEventHandler(tenkey_SettingChanged);
-            TenKeyLibrary.TenKey.TenKeyDataInfor dataInfor = new TenKeyLibrary.TenKey.TenKeyDataInfor();
+            GarlaVo.TenKey.Tenkey tenkey;
+            GarlaVo.TenKey.Tenkey.SettingEventHandler handler = new GarlaVo.TenKey.Tenkey.SettingEventHandler(tenkey_SettingChanged);
+            GarlaVo.TenKey.TenKeyDataInfor dataInfor = new GarlaVo.TenKey.TenKeyDataInfor();
             dataInfor.Title = Resources.SettingDisp_000_formSettingDisp;
-            dataInfor.DispMpde = (TenKeyLibrary.TenKey.EDispMode)1;
+            dataInfor.DispMpde = (GarlaVo.TenKey.EDispMode)1;
             dataInfor.DecimalPoint = 0;
 
             string KeyHigh = Common.GetDicKey(nCom, CHNo, 1);
@@ -2777,12 +2778,12 @@ namespace IXNOREX
             dataInfor.HighLimit = uint.MaxValue;
             dataInfor.LowLimit = 0d;
 
-            tenkey = new TenKeyLibrary.Tenkey(this, dataInfor);
+            tenkey = new GarlaVo.TenKey.Tenkey(this, dataInfor);
             tenkey.SettingChanged += handler;
             tenkey.ShowDialog();
         }
 
-        private void tenkey_SettingChanged(object sender, TenKeyLibrary.TenKey.SettingChangeEventArgs e)
+        private void tenkey_SettingChanged(object sender, GarlaVo.TenKey.SettingChangeEventArgs e)
         {
             try
             {
@@ -2928,7 +2929,7 @@ namespace IXNOREX
         public void ReadCancel(Int32 nEqNo, EListType itemlist = EListType._OnlineRD)
         {
             UploadComunicationError = false;
-            ThreadReadStart(new List<Int16>((Int16)nEqNo), GetItemList(itemlist));
+            ThreadReadStart(new List<Int16> { (Int16)nEqNo }, GetItemList(itemlist));
             while (ThreadReadState == EThreadState.Processing)
             {
                 Thread.Sleep(100);

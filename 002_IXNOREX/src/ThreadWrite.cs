@@ -172,7 +172,7 @@ namespace IXNOREX
 
                         // Details are logged only when SIFWriteFlg is false, but the general
                         // write-error flag below is set in either case.
-                        if (ecRet != Ecst.OK && !SIFWriteFlg)
+                        if (ecRet != Ecst._OK && !SIFWriteFlg)
                         {
                             _task.ComErrorLst.KmkIndex[(int)_task.ComErrorNo] = kmk;
                             _task.ComErrorLst.CHIndex[(int)_task.ComErrorNo] = ch;
@@ -182,7 +182,7 @@ namespace IXNOREX
                         }
 
                         //１回でもエラーが出たらエラーのため
-                        if(_task.Download_WriteError == false && ecRet != Ecst.OK)
+                        if(_task.Download_WriteError == false && ecRet != Ecst._OK)
                         {
                             _task.Download_WriteError = true;
                         }

@@ -48,7 +48,7 @@ namespace GarlaVo.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to yyyat/M/d.
+        ///   Looks up a localized string similar to yyyy/M/d.
         /// </summary>
         internal static string dateShortFormat {
             get {
@@ -183,7 +183,7 @@ namespace GarlaVo.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to yyyat/M/d H:mm.
+        ///   Looks up a localized string similar to yyyy/M/d H:mm.
         /// </summary>
         internal static string timeLongFormat {
             get {
@@ -633,7 +633,7 @@ namespace GarlaVo.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to yyyat/M/d.
+        ///   Looks up a localized string similar to yyyy/M/d.
         /// </summary>
         internal static string uiTxtLabelXLabelDayFormat {
             get {
