@@ -1210,7 +1210,7 @@ namespace GarlaVo
         /// <summary>
         /// ログの時刻セル（readlogdataが同じ書式で読み戻す）
         /// </summary>
-        private string MakeLongTimeAsString(DateTime dt)
+        internal string MakeLongTimeAsString(DateTime dt)
         {
             return (dt.ToString(LogTimeFormat, System.Globalization.CultureInfo.InvariantCulture));
         }
