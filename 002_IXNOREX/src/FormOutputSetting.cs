@@ -440,7 +440,7 @@ namespace IXNOREX
                 int l;
                 foreach (String s in combo.Items)
                 {
-                    l = TextRenderer.MeasureText(s, cell.Style.Font).Width;
+                    l = TextRenderer.MeasureText(s, cell.InheritedStyle.Font).Width;
                     if (l > dropdownWidth)
                     {
                         dropdownWidth = l;

@@ -182,7 +182,7 @@ namespace IXNOREX
                         }
 
                         //１回でもエラーが出たらエラーのため
-                        if(_task.Download_WriteError == false && ecRet != Ecst._OK)
+                        if(_task.Download_WriteError == false && ecRet != Ecst._OK && ecRet < Ecst._NonRespon)
                         {
                             _task.Download_WriteError = true;
                         }
@@ -203,8 +203,8 @@ namespace IXNOREX
                     Fs.CloseScreen();
                 }
 
-                // Both branches break, so only the first device in the list decides which warning
-                // is shown.
+                // The loop ends at the first warning: a refused write, or the first device with a
+                // communication error.
                 foreach(short nEqNo in _nWriteEqNoArr.ToList())
                 {
                     //アップ/ダウンエラー時、通信エラーかアップ/ダウンどちらのエラーか
@@ -237,9 +237,8 @@ namespace IXNOREX
                             s = string.Format(Properties.Resources.msg150);
                             MessageBox.Show(s, Properties.Resources.msg000,
                                        MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            break;
                         }
-
-                        break;
                     }
                 }                
             }

@@ -185,6 +185,11 @@ namespace IXNOREX
 
         private void tmRefresh_Tick(object sender, EventArgs e)
         {
+            // 取り込み直後のオフライン：読込が終われば通常のオフラインへ
+            if (_task.OnlineStat == OnlineStatus._OfflineToOnlineDuring && _task.ThreadReadState != EThreadState.Processing)
+            {
+                _task.OnlineStat = OnlineStatus._Offline;
+            }
             UpdateGrid();
         }
 
@@ -193,7 +198,17 @@ namespace IXNOREX
             if (_formTRS == null)
             {
                 _formTRS = new formSubDisp_TRS(_task);
+                // 転送画面が隠れたら定期読込を再開
+                _formTRS.VisibleChanged += delegate
+                {
+                    if (!_formTRS.Visible && _task.QDMCom != null && _task.RunItemArr.Count > 0)
+                    {
+                        _task.ThreadRegularReadingStart();
+                    }
+                };
             }
+            // 送信の計器確認はRunItemArrを作り直すので、転送中は定期読込を止める
+            _task.ThreadRegularReadingEnd();
             _formTRS.Show(this);
         }
 
@@ -263,6 +278,7 @@ namespace IXNOREX
         private void formMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             tmRefresh.Stop();
+            _task.ThreadReadEnd();
             _task.Monitor_end();
             // 隠しているサブ画面を本当に閉じる
             if (_formTRS != null)

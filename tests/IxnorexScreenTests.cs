@@ -1,0 +1,179 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using IXNOREX;
+using IXNOREX.Properties;
+using TalvilioComm_V205;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The screens and commands the main window opens, against the stand-in devices 1 and 2.
+    /// </summary>
+    public class IxnorexScreenTests : IDisposable
+    {
+        // The other tests' set-up: data files in place, devices reset, main window shown.
+        private readonly IxnorexTests _setup = new IxnorexTests();
+        private readonly formMain Main = (formMain)Application.OpenForms["formMain"];
+
+        public void Dispose()
+        {
+            _setup.Dispose();
+        }
+
+        private static void Click(object form, string handler)
+        {
+            IxnorexTests.Click(form, handler);
+        }
+
+        /// <summary>Connects both devices and receives their settings through the transfer dialog.</summary>
+        private formSubDisp_TRS Receive()
+        {
+            Main.Connect(SerialPort(), 2);
+            Click(Main, "mnuOnlineOffline_Click");
+            formSubDisp_TRS trs = Main._formTRS;
+            Assert.True(trs.Visible);
+            Click(trs, "btnReci_Click");
+            Assert.True(Ui.WaitFor(() => !trs.Visible && Main._task.OnlineStat == OnlineStatus._Offline, 30000));
+            return trs;
+        }
+
+        private static string SerialPort()
+        {
+            return System.IO.Ports.SerialPort.GetPortNames().First();
+        }
+
+        [Fact]
+        public void Transfer_ReceivesSendsAndReportsALostDevice()
+        {
+            QDMDeviceLine.SetRegister(2, 6, 258);
+            using (DialogCloser closer = new DialogCloser())
+            {
+                formSubDisp_TRS trs = Receive();
+                Main.lstNode.SelectedIndex = 1;
+                Assert.Equal(258, Main._task.DataRD["6_0_2"]);
+                Assert.True(Ui.WaitFor(() => (string)Main.dgvMain[2, 0].Value == "258"));
+
+                // Send writes the settings held in DataRD.
+                Main._task.DataRD["6_0_1"] = 33;
+                Main._task.DataRD["88_0_2"] = 7;
+                Click(Main, "mnuOnlineOffline_Click");
+                Click(trs, "btnSend_Click");
+                Assert.True(Ui.WaitFor(() => !trs.Visible, 30000));
+                Assert.Equal(33, QDMDeviceLine.GetRegister(1, 6));
+                Assert.Equal(7, QDMDeviceLine.GetRegister(2, 88));
+                Assert.Empty(closer.Texts);
+
+                // Device 2 stops answering while the settings are written.
+                Click(Main, "mnuOnlineOffline_Click");
+                using (IxnorexTests.OnDialog<formReadDisp>(f => QDMDeviceLine.Devices = new[] { 1 }))
+                {
+                    Click(trs, "btnSend_Click");
+                    Assert.True(Ui.WaitFor(() => closer.Texts.Any(t => t.Contains(Resources.msg144)), 30000), string.Join("/", closer.Texts));
+                }
+                Assert.True(Ui.WaitFor(() => !trs.Visible, 30000));
+                QDMDeviceLine.Devices = new[] { 1, 2 };
+
+                // STOP ends a running receive; END hides the dialog.
+                Click(Main, "mnuOnlineOffline_Click");
+                Click(trs, "btnReci_Click");
+                Click(trs, "btnSTOP_Click");
+                Assert.True(Ui.WaitFor(() => !trs.Visible, 30000));
+                Click(Main, "mnuOnlineOffline_Click");
+                Click(trs, "btnEND_Click");
+                Assert.False(trs.Visible);
+                Assert.Same(Main, Application.OpenForms["formMain"]);
+            }
+        }
+
+        [Fact]
+        public void OutputSetting_ShowsItem6BitsOfEachDeviceOffline()
+        {
+            QDMDeviceLine.SetRegister(2, 6, 1);
+            Receive();
+            Click(Main, "mnuOutputSetting_Click");
+            DataGridView grid = Main._formOutputSetting.dataGridView1;
+            Assert.Equal(2, grid.Rows.Count);
+            Assert.Equal(17, grid.Columns.Count);
+            // Item index = bit value: bit 0 (CH1) of device 2 is set.
+            Assert.Equal(Resources.Select_Main_EventOut_01, grid[16, 1].Value);
+            Assert.Equal(Resources.Select_Main_EventOut_00, grid[15, 1].Value);
+
+            // Offline with the devices' data: the write path's condition (FormOutputSetting.cs).
+            Assert.Equal(ERDFs._QDMFile, Main._task.RDFStat);
+            Assert.True(Ui.WaitFor(() => Main._task.OnlineStat == OnlineStatus._Offline));
+        }
+
+        [Fact]
+        public void Save_WritesTheItemsAndReportsAPathThatCannotBeWritten()
+        {
+            QDMDeviceLine.SetRegister(2, 0x6A, 55);
+            Main.Connect(SerialPort(), 2);
+            Assert.True(Ui.WaitFor(() => Main._task.DataRD["106_0_2"] == 55));
+            string file = Path.Combine(Path.GetTempPath(), "ixnorex-save-" + Guid.NewGuid().ToString("N") + ".dat");
+            Assert.True(Main.SaveData(file));
+            string[] lines = File.ReadAllLines(file);
+            File.SetAttributes(file, FileAttributes.Normal);
+            File.Delete(file);
+            Assert.Equal(Main._task.MonitorVer, lines[0]);
+            Assert.Contains(Resources.Com_0106 + ",106_0_2,55", lines);
+
+            using (DialogCloser closer = new DialogCloser())
+            {
+                Assert.False(Main.SaveData(Path.Combine(file, "none", "x.dat")));
+                Assert.Contains(closer.Texts, t => t.Contains(Resources.Main_015_msgSaveError));
+            }
+        }
+
+        [Fact]
+        public void About_ShowsTheProgramAndDeviceVersions()
+        {
+            Main.Connect(SerialPort(), 2);
+            using (DialogCloser closer = new DialogCloser())
+            {
+                Click(Main, "mnuAbout_Click");
+                Assert.Contains(closer.Texts, t => t.Contains("|" + Main._task.MonitorVer + "|") && t.Contains("|1.05|"));
+            }
+            Assert.StartsWith("V", Main._task.MonitorVer);
+        }
+
+        [Fact]
+        public void Exit_EndsTheMonitorAndClosesTheHiddenScreens()
+        {
+            Receive();
+            Click(Main, "mnuOutputSetting_Click");
+            Main._formOutputSetting.Hide();
+            string xml = Path.Combine(Application.StartupPath, "System.xml");
+            File.Delete(xml);
+            using (new DialogCloser())
+            {
+                Click(Main, "mnuExit_Click");
+                Ui.WaitFor(() => false, 500);
+            }
+            Assert.True(Main.IsDisposed);
+            Assert.True(Main._formTRS.IsDisposed && Main._formOutputSetting.IsDisposed);
+            Assert.Empty(Application.OpenForms.Cast<Form>());
+            Assert.True(File.Exists(xml));
+            Assert.Null(Main._task.QDMCom);
+
+            // Regular reading has stopped.
+            QDMDeviceLine.SetRegister(1, 0x6A, 9);
+            Ui.WaitFor(() => false, 1500);
+            Assert.NotEqual(9, Main._task.DataRD["106_0_1"]);
+        }
+
+        [Fact]
+        public void Print_ReturnsWithoutAnImageUnderMono()
+        {
+            Main.Connect(SerialPort(), 2);
+            using (DialogCloser closer = new DialogCloser())
+            {
+                Click(Main, "mnuPrint_Click");
+                Ui.WaitFor(() => false, 300);
+                Assert.Empty(closer.Texts);
+            }
+        }
+    }
+}
