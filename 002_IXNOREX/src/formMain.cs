@@ -291,6 +291,8 @@ namespace IXNOREX
                 _formOutputSetting.EndFlag = true;
                 _formOutputSetting.Close();
             }
+            // 隠しているサブ画面が先に取り消した終了を戻す
+            e.Cancel = false;
         }
     }
 }
