@@ -99,16 +99,11 @@ namespace TalvilioComm_V205
         /// </summary>
         public static byte[] Exchange(byte[] request)
         {
-            if (request == null || request.Length < 4)
+            if (!CrcOk(request))
             {
                 return null;
             }
             int len = request.Length;
-            ushort crc = Crc16(request, len - 2);
-            if (request[len - 2] != (byte)(crc & 0xFF) || request[len - 1] != (byte)(crc >> 8))
-            {
-                return null;
-            }
             lock (_lock)
             {
                 int addr = request[0];
@@ -195,6 +190,17 @@ namespace TalvilioComm_V205
                 }
             }
             return crc;
+        }
+
+        /// <summary>True for a frame of at least 4 bytes whose last two bytes are its CRC (low byte first).</summary>
+        public static bool CrcOk(byte[] frame)
+        {
+            if (frame == null || frame.Length < 4)
+            {
+                return false;
+            }
+            ushort crc = Crc16(frame, frame.Length - 2);
+            return frame[frame.Length - 2] == (byte)(crc & 0xFF) && frame[frame.Length - 1] == (byte)(crc >> 8);
         }
 
         /// <summary>Appends the CRC (low byte first) to a frame.</summary>

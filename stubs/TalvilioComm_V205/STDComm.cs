@@ -83,12 +83,7 @@ namespace TalvilioComm_V205
                 for (int attempt = 0; attempt < Math.Max(1, sRtry); attempt++)
                 {
                     byte[] reply = QDMDeviceLine.Exchange(request);
-                    if (reply == null || reply.Length < 4)
-                    {
-                        continue;
-                    }
-                    ushort crc = QDMDeviceLine.Crc16(reply, reply.Length - 2);
-                    if (reply[reply.Length - 2] != (byte)(crc & 0xFF) || reply[reply.Length - 1] != (byte)(crc >> 8))
+                    if (!QDMDeviceLine.CrcOk(reply))
                     {
                         continue;
                     }
