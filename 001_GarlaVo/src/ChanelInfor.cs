@@ -26,14 +26,6 @@ namespace GarlaVo
             Visible = true;
             logOnly = false;
         }
-        public ChanelInfor(string name, string unit, int decimalPoint, double low, double high) : this()
-        {
-            ChanelName = name;
-            Unit = unit;
-            DecimalPoint = decimalPoint;
-            LowLimit = low;
-            HighLimit = high;
-        }
 
         public string ChanelName { get; set; }
         public string Unit { get; set; }

@@ -40,9 +40,6 @@ namespace IXNOREX
         /// <summary>Value shown as the current one (TaskMgr.DataRD of the item).</summary>
         public short CurrentValue { get; set; }
 
-        /// <summary>The value last written by OK; valid after Apply returned true.</summary>
-        public int NewValue { get; private set; }
-
         /// <summary>Lowest value accepted (Com_Min of the item).</summary>
         public int MinValue
         {
@@ -94,7 +91,6 @@ namespace IXNOREX
                 return false;
             }
 
-            NewValue = nValue;
             this.DialogResult = DialogResult.OK;
             return true;
         }
