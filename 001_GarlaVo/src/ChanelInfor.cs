@@ -41,7 +41,7 @@ namespace GarlaVo
         /// </summary>
         public string MakeText(double value)
         {
-            return (value.ToString("F" + GetDecimals(), CultureInfo.InvariantCulture));
+            return (value.ToString("F" + DecimalPoint, CultureInfo.InvariantCulture));
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace GarlaVo
         /// </summary>
         public double MakeValue(int n)
         {
-            return (n / Math.Pow(10, GetDecimals()));
+            return (n / Math.Pow(10, DecimalPoint));
         }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace GarlaVo
         /// </summary>
         public void SettValueSampling(string value)
         {
-            this.valueSampling = (value ?? "");
+            this.valueSampling = value;
         }
         public string GetValueSampling()
         {
@@ -92,11 +92,6 @@ namespace GarlaVo
         public void SetOnline(bool online)
         {
             this.online = online;
-        }
-
-        private int GetDecimals()
-        {
-            return (Math.Max(0, Math.Min(15, DecimalPoint)));
         }
     }
 }

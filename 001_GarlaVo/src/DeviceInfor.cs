@@ -24,6 +24,7 @@ namespace GarlaVo
             public string Name { get; set; }
             // Get-only: not serialized (a read/write Self would be a circular reference).
             public DeviceNameInfor Self { get { return (this); } }
+            // Mono's combo cell shows an item by ToString (it ignores DisplayMember).
             public override string ToString()
             {
                 return (Name);
@@ -68,7 +69,7 @@ namespace GarlaVo
             get { return (this.deviceName); }
             set
             {
-                this.deviceName = (value ?? "");
+                this.deviceName = value;
                 this.myDeviceNameInfor.Name = this.deviceName;
             }
         }

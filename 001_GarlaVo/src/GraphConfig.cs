@@ -50,15 +50,13 @@ namespace GarlaVo
         /// </summary>
         public void Allocate(int devices, int chanels)
         {
-            int d = Math.Max(0, devices);
-            int c = Math.Max(0, chanels);
-            this.minValue = new double[d, c];
-            this.maxValue = new double[d, c];
-            this.averageSum = new double[d, c];
-            this.averageCount = new int[d, c];
-            this.averagevalue = new double[d, c];
+            this.minValue = new double[devices, chanels];
+            this.maxValue = new double[devices, chanels];
+            this.averageSum = new double[devices, chanels];
+            this.averageCount = new int[devices, chanels];
+            this.averagevalue = new double[devices, chanels];
             // Last: the readers treat a non-null valueAxist as "allocated".
-            this.valueAxist = new bool[d, c];
+            this.valueAxist = new bool[devices, chanels];
         }
     }
 }

@@ -30,13 +30,13 @@ namespace GarlaVo.TenKey
             InitializeComponent();
 
             this.ownerControl = owner as Control;
-            this.dataInfor = data ?? new TenKeyDataInfor();
+            this.dataInfor = data;
 
             this.Text = string.IsNullOrEmpty(this.dataInfor.Title) ? Properties.Resources.tenKeyTittle : this.dataInfor.Title;
             this.labelLine1.Text = Properties.Resources.tenKeyLabelLine1;
             this.labelRange.Text = MakeText(this.dataInfor.LowLimit) + " " + Properties.Resources.tenKeyLabeTo + " " + MakeText(this.dataInfor.HighLimit);
             this.labelLine2.Text = "";
-            this.labelUnit.Text = this.dataInfor.Unit ?? "";
+            this.labelUnit.Text = this.dataInfor.Unit;
             this.buttonDelete.Text = Properties.Resources.tenKeyButtonDelete;
             this.buttonClear.Text = Properties.Resources.tenKeyButtonClear;
             this.buttonOK.Text = Properties.Resources.tenKeyButtonOK;
@@ -58,8 +58,7 @@ namespace GarlaVo.TenKey
         public bool TryCommit(string text)
         {
             double value;
-            if (text == null
-                || double.TryParse(text.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out value) == false
+            if (double.TryParse(text.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out value) == false
                 || double.IsNaN(value) || double.IsInfinity(value))
             {
                 this.labelLine2.Text = Properties.Resources.tenKeyMsg00;
@@ -80,10 +79,6 @@ namespace GarlaVo.TenKey
                 handler(this, new SettingChangeEventArgs(true, this.dataInfor));
             }
             this.DialogResult = DialogResult.OK;
-            if (this.Visible && !this.Modal)
-            {
-                this.Close();
-            }
             return (true);
         }
 
@@ -100,7 +95,7 @@ namespace GarlaVo.TenKey
             {
                 return (0);
             }
-            return (Math.Max(0, Math.Min(15, this.dataInfor.DecimalPoint)));
+            return (this.dataInfor.DecimalPoint);
         }
 
         private string MakeText(double value)
@@ -111,22 +106,13 @@ namespace GarlaVo.TenKey
         private void Tenkey_Load(object sender, EventArgs e)
         {
             // Centre on the owner control when it is on screen; otherwise CenterScreen applies.
-            try
+            if (this.ownerControl != null && this.ownerControl.IsHandleCreated && this.ownerControl.Visible)
             {
-                if (this.ownerControl != null && this.ownerControl.IsHandleCreated && this.ownerControl.Visible)
-                {
-                    Rectangle owner = this.ownerControl.RectangleToScreen(this.ownerControl.ClientRectangle);
-                    Rectangle area = Screen.FromControl(this.ownerControl).WorkingArea;
-                    int x = owner.Left + (owner.Width - this.Width) / 2;
-                    int y = owner.Top + (owner.Height - this.Height) / 2;
-                    x = Math.Max(area.Left, Math.Min(x, area.Right - this.Width));
-                    y = Math.Max(area.Top, Math.Min(y, area.Bottom - this.Height));
-                    this.StartPosition = FormStartPosition.Manual;
-                    this.Location = new Point(x, y);
-                }
-            }
-            catch (Exception)
-            {
+                Rectangle owner = this.ownerControl.RectangleToScreen(this.ownerControl.ClientRectangle);
+                int x = owner.Left + (owner.Width - this.Width) / 2;
+                int y = owner.Top + (owner.Height - this.Height) / 2;
+                this.StartPosition = FormStartPosition.Manual;
+                this.Location = new Point(x, y);
             }
             this.textBoxValue.SelectAll();
             this.ActiveControl = this.textBoxValue;
@@ -186,10 +172,6 @@ namespace GarlaVo.TenKey
         private void buttonCancel_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;
-            if (this.Visible && !this.Modal)
-            {
-                this.Close();
-            }
         }
 
         // キーボード入力：数字・'.'・'-'・編集キーのみ
