@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -17,7 +18,7 @@ namespace Tests
     public class GarlaVoTests : IDisposable
     {
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "GarlaVoTests_" + Guid.NewGuid().ToString("N"));
-        private readonly Form _form = new Form { ClientSize = new System.Drawing.Size(1100, 760) };
+        private readonly Form _form = new Form { ClientSize = new Size(1100, 760) };
         private Graph _graph;
 
         private static GraphSystemInfor MakeSystem()
@@ -28,13 +29,14 @@ namespace Tests
             param.DeviceConnect = 2;
             param.MyChartInfor.SampleMode = ChartInfor.sampleMode.Second;
             param.MyChartInfor.SampleTime = 1;
+            param.MyChartInfor.PenWidth = 2;
             for (int d = 0; d < 2; d++)
             {
                 List<ChanelInfor> chanels = new List<ChanelInfor>();
                 for (int c = 0; c < 2; c++)
                 {
                     chanels.Add(new ChanelInfor { ChanelName = "CH" + (c + 1), Unit = "V", DecimalPoint = 1 });
-                    param.AddGraphChanel(new GraphChanelInfor { DeviceSelected = d, ChanelSelected = c });
+                    param.AddGraphChanel(new GraphChanelInfor { DeviceSelected = d, ChanelSelected = c, RGBColor = new[] { Color.Red, Color.Blue, Color.Green, Color.Magenta }[(d * 2) + c].ToArgb() });
                 }
                 param.AddDevice("Device" + (d + 1), chanels);
             }
@@ -72,6 +74,42 @@ namespace Tests
             return system.MySystemParamater.DeviceInforList[device].ChanelInforList[chanel];
         }
 
+        /// <summary>Where the chart puts a row's value at a time, in pixels of the chart.</summary>
+        private Point Place(int row, DateTime time, double value)
+        {
+            GraphSystemInfor.SystemParameter param = _graph.MyGraphSystemInfor.MySystemParamater;
+            GraphChanelInfor trace = param.GraphChanelInforList[row];
+            PictureBox picture = Control<PictureBox>("pictureBox1");
+            int x = (int)param.MyChartInfor.GetPenXAxisPoint(picture.Width - 1, (time - param.MyChartInfor.GetStartDate()).Ticks);
+            return new Point(x, (int)((picture.Height - 1) * (trace.HighAxis - value) / (trace.HighAxis - trace.LowAxis)));
+        }
+
+        /// <summary>
+        /// Whether the chart's bitmap has a pixel of (nearly, the lines are anti-aliased) the row's
+        /// colour within the distance of the place.
+        /// </summary>
+        private bool Drawn(int row, Point place, int distance = 3)
+        {
+            Bitmap chart = (Bitmap)Control<PictureBox>("pictureBox1").Image;
+            if (chart == null)
+            {
+                return false;
+            }
+            Color colour = _graph.MyGraphSystemInfor.MySystemParamater.GraphChanelInforList[row].GetRBGColor();
+            for (int x = Math.Max(0, place.X - distance); x <= Math.Min(chart.Width - 1, place.X + distance); x++)
+            {
+                for (int y = Math.Max(0, place.Y - distance); y <= Math.Min(chart.Height - 1, place.Y + distance); y++)
+                {
+                    Color pixel = chart.GetPixel(x, y);
+                    if (Math.Abs(pixel.R - colour.R) + Math.Abs(pixel.G - colour.G) + Math.Abs(pixel.B - colour.B) < 96)
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
+        }
+
         private string LogFile(DateTime day)
         {
             return Path.Combine(_folder, "Logging", day.Year.ToString(), day.Month.ToString(), string.Format("{0}_{1}_{2}.csv", day.Year, day.Month, day.Day));
@@ -98,6 +136,58 @@ namespace Tests
 
             system.Online = false;
             Assert.True(Ui.WaitFor(() => (string)grid[(int)GraphConfig.CellName.colValue, 3].Value == ""));
+        }
+
+        [Fact]
+        public void ChannelTable_DisplayDeviceChanelAndSelectedRowTakeEffect()
+        {
+            GraphSystemInfor system = MakeSystem();
+            system.MySystemParamater.GraphChanelInforList[1].HighAxis = 50;
+            Chanel(system, 1, 1).ChanelName = "CH9";
+            StartGraph(system);
+            DataGridView grid = Control<DataGridView>("DataGridView1");
+            Chanel(system, 0, 0).SetValue(30);
+            Chanel(system, 0, 1).SetValue(55);
+            system.SetOnlineAllDevice(true, true);
+            system.Online = true;
+            Point everywhere = new Point(0, 0);
+            Assert.True(Ui.WaitFor(() => Drawn(0, everywhere, 9999)));
+
+            // A click ticks the cell off, the mouse-up commits it.
+            grid.CurrentCell = grid[0, 0];
+            grid.BeginEdit(false);
+            ((DataGridViewCheckBoxCell)grid[0, 0]).EditingCellFormattedValue = false;
+            grid.NotifyCurrentCellDirty(true);
+            IxnorexTests.Click(_graph, "DataGridView1_CellMouseUp", grid, new DataGridViewCellMouseEventArgs(0, 0, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)));
+            Assert.False(system.MySystemParamater.GraphChanelInforList[0].DisplayEnable);
+            Assert.True(Ui.WaitFor(() => !Drawn(0, everywhere, 9999)));
+
+            Action<int, Action<Control>> edit = (column, user) =>
+            {
+                grid.CurrentCell = grid[column, 2];
+                grid.BeginEdit(false);
+                user(grid.EditingControl);
+                grid.EndEdit();
+            };
+            edit(2, combo => ((ComboBox)combo).SelectedIndex = 0);
+            Assert.Equal(new[] { "CH1", "CH2" }, ((DataGridViewComboBoxCell)grid[3, 2]).Items.Cast<string>());
+            edit(3, combo => ((ComboBox)combo).SelectedIndex = 1);
+            Assert.Equal(0, system.MySystemParamater.GraphChanelInforList[2].DeviceSelected);
+            Assert.Equal(1, system.MySystemParamater.GraphChanelInforList[2].ChanelSelected);
+            Assert.True(Ui.WaitFor(() => (string)grid[(int)GraphConfig.CellName.colValue, 2].Value == "55.0"));
+            _graph.DerectInput = true;
+            edit((int)GraphConfig.CellName.colLowaxis, text => text.Text = "-7");
+            edit((int)GraphConfig.CellName.colLowaxis, text => text.Text = "x");
+            Assert.Equal(-7, system.MySystemParamater.GraphChanelInforList[2].LowAxis);
+            Assert.Equal("-7.0", grid[(int)GraphConfig.CellName.colLowaxis, 2].Value);
+
+            Control<Button>("buttonCursorsDisplay").PerformClick();
+            IxnorexTests.Click(_graph, "picture_MouseMove", 0, 0);
+            Assert.Equal("100.0 V", Control<Label>("labelYaxisPointDisplay").Text);
+            grid.CurrentCell = grid[5, 1];
+            Assert.Equal("50.0 V", Control<Label>("labelYaxisPointDisplay").Text);
+            FieldInfo axis = typeof(Graph).GetField("labelLeftAxisGrids", BindingFlags.Instance | BindingFlags.NonPublic);
+            Assert.True(Ui.WaitFor(() => ((List<Label>)axis.GetValue(_graph)).Last().Text == "50.0"));
         }
 
         [Fact]

@@ -714,6 +714,69 @@ namespace GarlaVo
             DataGridView1.EndEdit();
         }
 
+        /// <summary>
+        /// A committed cell value goes to the row's GraphChanelInfor: DISPLAY, DEVICE (the row is
+        /// filled again so the Channel list follows), Channel, and with DerectInput the text typed
+        /// into Limit L / Limit H (not a number: the old value is put back). The timer's and
+        /// UpdateDataToDgv's own writes are not applied.
+        /// </summary>
+        private void DataGridView1_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (flgUIInitializing == true || flgDgvUpdating == true || e.RowIndex < 0)
+                return;
+            GraphChanelInfor graphChanelInfor = MyGraphSystemInfor.MySystemParamater.GraphChanelInforList[e.RowIndex];
+            DeviceInfor deviceInfor = MyGraphSystemInfor.MySystemParamater.DeviceInforList[graphChanelInfor.DeviceSelected];
+            object value = DataGridView1[e.ColumnIndex, e.RowIndex].Value;
+            if (e.ColumnIndex == (int)GraphConfig.CellName.colOperation)
+            {
+                graphChanelInfor.DisplayEnable = (bool)value;
+            }
+            else if (e.ColumnIndex == 2)
+            {
+                // .NET commits the DeviceNameInfor (ValueMember "Self"), Mono the name it shows.
+                graphChanelInfor.DeviceSelected = MyGraphSystemInfor.MySystemParamater.DeviceInforList.FindIndex(d => d.DeviceName == value.ToString());
+                UpdateDataToDgv(graphChanelInfor, e.RowIndex);
+            }
+            else if (e.ColumnIndex == 3)
+            {
+                graphChanelInfor.ChanelSelected = deviceInfor.ChanelNameList().IndexOf((string)value);
+            }
+            else if ((e.ColumnIndex == (int)GraphConfig.CellName.colLowaxis || e.ColumnIndex == (int)GraphConfig.CellName.colHighaxis)
+                && DerectInput == true && DataGridView1.IsCurrentCellInEditMode == true && DataGridView1.CurrentCellAddress == new Point(e.ColumnIndex, e.RowIndex))
+            {
+                bool low = (e.ColumnIndex == (int)GraphConfig.CellName.colLowaxis);
+                double newValue;
+                if (double.TryParse(value as string, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out newValue) == false)
+                {
+                    DataGridView1[e.ColumnIndex, e.RowIndex].Value = deviceInfor.ChanelInforList[graphChanelInfor.ChanelSelected].MakeText(low ? graphChanelInfor.LowAxis : graphChanelInfor.HighAxis);
+                    return;
+                }
+                if (low)
+                    graphChanelInfor.LowAxis = newValue;
+                else
+                    graphChanelInfor.HighAxis = newValue;
+            }
+            else
+            {
+                return;
+            }
+            flgGraphDataChanged = true;
+            flgXMLFileSave = true;
+        }
+
+        /// <summary>
+        /// The selected row is the cursor's graph chanel (GraphChanelSelectedIndex): the left
+        /// axis and the cursor readout follow it.
+        /// </summary>
+        private void DataGridView1_RowEnter(object sender, DataGridViewCellEventArgs e)
+        {
+            if (flgUIInitializing == true || e.RowIndex < 0)
+                return;
+            MyGraphSystemInfor.MySystemParamater.MyChartInfor.GraphChanelSelectedIndex = e.RowIndex;
+            flgLeftAxisLabelUpdate = true;
+            picture_MouseMove(cursorX, cursorY);
+        }
+
         private void DataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
         }

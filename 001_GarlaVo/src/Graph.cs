@@ -68,6 +68,8 @@ namespace GarlaVo
         private bool flgXMLFileSave = false;
         // TRUE while Start() fills the controls, so their change events do not write back.
         private bool flgUIInitializing = true;
+        // TRUE while UpdateDataToDgv fills the grid, so its cell changes are not applied back.
+        private bool flgDgvUpdating = false;
 
         // カーソル
         private bool cursor_dis = false;
@@ -374,6 +376,7 @@ namespace GarlaVo
         {
             int index = chanelIndex;
             bool ret = true;
+            flgDgvUpdating = true;
 
             if (index < MyGraphSystemInfor.MySystemParamater.GraphChanelInforList.Count)
             {
@@ -500,6 +503,7 @@ namespace GarlaVo
                 ret = false;
             }
 
+            flgDgvUpdating = false;
             return ret;
         }
         #endregion
