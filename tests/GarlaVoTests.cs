@@ -276,13 +276,14 @@ namespace Tests
             Assert.Equal(new[] { 40.0, 60.0 }, points().Take(2).Select(p => p.Value));
             Assert.Equal(now.AddMinutes(-10).ToString("HH:mm:ss"), points()[0].Key.ToString("HH:mm:ss"));
 
+            Point place = Place(1, now.AddMinutes(-10), 40);
+
             Control<Button>("buttonCursorsDisplay").PerformClick();
-            PictureBox picture = Control<PictureBox>("pictureBox1");
-            IxnorexTests.Click(_graph, "picture_MouseMove", picture.Width - 1, 0);
-            ChartInfor chart = system.MySystemParamater.MyChartInfor;
+            IxnorexTests.Click(_graph, "picture_MouseMove", place.X, 0);
             DateTime cursor = DateTime.ParseExact(Control<Label>("labelXaxisPointDisplay").Text, "yyyy/M/d H:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
-            Assert.InRange((chart.GetEndDate() - cursor).TotalSeconds, 0, 2);
+            Assert.InRange((cursor - now.AddMinutes(-10)).TotalSeconds, -6, 6);
             Assert.Equal("100.0 V", Control<Label>("labelYaxisPointDisplay").Text);
+            Assert.Equal("40.0", Control<DataGridView>("DataGridView1")[(int)GraphConfig.CellName.colCursors, 1].Value);
         }
 
         [Fact]

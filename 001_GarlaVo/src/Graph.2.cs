@@ -1437,9 +1437,10 @@ namespace GarlaVo
         }
 
         /// <summary>
-        /// Con trỏ: the time under x (start + x / width × span) and the value under y for the
-        /// selected graph chanel (GraphChanelSelectedIndex), between its LowAxis and HighAxis.
-        /// Does nothing while the cursors are off.
+        /// Con trỏ: the time under x (start + x / width × span), each displayed row's value at
+        /// that time in the CURSORS column, and the value under y for the selected graph chanel
+        /// (GraphChanelSelectedIndex), between its LowAxis and HighAxis. Does nothing while the
+        /// cursors are off.
         /// </summary>
         private void picture_MouseMove(int x, int y)
         {
@@ -1454,6 +1455,28 @@ namespace GarlaVo
 
             DateTime time = chartInfor.GetStartDate().AddTicks((long)((double)chartInfor.GetChartTime() * x / (w - 1)));
             labelXaxisPointDisplay.Text = MakeLongTimeAsString(time);
+
+            // The point nearest to the time, within a sample period or one pixel column.
+            lock (chartLogDataLock)
+            {
+                for (int row = 0; row < sysParam.GraphChanelInforList.Count && chartLogData != null; row++)
+                {
+                    GraphChanelInfor rowInfor = sysParam.GraphChanelInforList[row];
+                    if (rowInfor.DisplayEnable == false)
+                        continue;
+                    string text = "";
+                    long nearest = Math.Max(TimeSpan.TicksPerSecond * chartInfor.GetSampleTime(), chartInfor.GetChartTime() / (w - 1));
+                    foreach (KeyValuePair<DateTime, double> point in chartLogData[rowInfor.DeviceSelected, rowInfor.ChanelSelected])
+                    {
+                        if (Math.Abs((point.Key - time).Ticks) <= nearest)
+                        {
+                            nearest = Math.Abs((point.Key - time).Ticks);
+                            text = double.IsNaN(point.Value) ? "" : sysParam.DeviceInforList[rowInfor.DeviceSelected].ChanelInforList[rowInfor.ChanelSelected].MakeText(point.Value);
+                        }
+                    }
+                    DataGridView1[(int)GraphConfig.CellName.colCursors, row].Value = text;
+                }
+            }
 
             int index = chartInfor.GraphChanelSelectedIndex;
             if (index >= sysParam.GraphChanelInforList.Count)

@@ -19,6 +19,7 @@ namespace GarlaVo
             colMaxCell = 8,     // 最大値
             colMinCell = 9,     // 最小値
             colAverage = 10,    // 平均値
+            colCursors = 11,    // カーソル位置の値
             colUnit = 12,       // 単位
         }
     }
