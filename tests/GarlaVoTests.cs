@@ -128,11 +128,14 @@ namespace Tests
             Assert.Equal("100.0", grid[(int)GraphConfig.CellName.colHighaxis, 0].Value);
             Assert.Equal("V", grid[(int)GraphConfig.CellName.colUnit, 0].Value);
 
+            // Logs read first, so the sample below reaches the chart only as it is logged.
+            Assert.True(Ui.WaitFor(() => typeof(Graph).GetField("chartLogData", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_graph) != null));
             Chanel(system, 1, 1).SetValue(12.34);
             system.SetOnlineAllDevice(true, true);
             system.Online = true;
             Assert.True(Ui.WaitFor(() => (string)grid[(int)GraphConfig.CellName.colValue, 3].Value == "12.3"));
             Assert.True(Ui.WaitFor(() => (string)grid[(int)GraphConfig.CellName.colMaxCell, 3].Value == "12.3"));
+            Assert.True(Ui.WaitFor(() => Drawn(3, Place(3, DateTime.Now, 12.3))));
 
             system.Online = false;
             Assert.True(Ui.WaitFor(() => (string)grid[(int)GraphConfig.CellName.colValue, 3].Value == ""));
@@ -277,6 +280,7 @@ namespace Tests
             Assert.Equal(now.AddMinutes(-10).ToString("HH:mm:ss"), points()[0].Key.ToString("HH:mm:ss"));
 
             Point place = Place(1, now.AddMinutes(-10), 40);
+            Assert.True(Ui.WaitFor(() => Drawn(1, place)));
 
             Control<Button>("buttonCursorsDisplay").PerformClick();
             IxnorexTests.Click(_graph, "picture_MouseMove", place.X, 0);
