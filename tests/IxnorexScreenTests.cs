@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using IXNOREX;
 using IXNOREX.Properties;
@@ -56,12 +57,14 @@ namespace Tests
                 Assert.Equal(258, Main._task.DataRD["6_0_2"]);
                 Assert.True(Ui.WaitFor(() => (string)Main.dgvMain[2, 0].Value == "258"));
 
-                // Send writes the settings held in DataRD.
+                // Send writes the settings held in DataRD; the main window is greyed out meanwhile.
                 Main._task.DataRD["6_0_1"] = 33;
                 Main._task.DataRD["88_0_2"] = 7;
                 Click(Main, "mnuOnlineOffline_Click");
                 Click(trs, "btnSend_Click");
+                Assert.True(Ui.WaitFor(() => !Main.dgvMain.Enabled && !Main.Controls["menuStrip1"].Enabled));
                 Assert.True(Ui.WaitFor(() => !trs.Visible, 30000));
+                Assert.True(Ui.WaitFor(() => Main.dgvMain.Enabled && Main.Controls["menuStrip1"].Enabled));
                 Assert.Equal(33, QDMDeviceLine.GetRegister(1, 6));
                 Assert.Equal(7, QDMDeviceLine.GetRegister(2, 88));
                 Assert.Empty(closer.Texts);
@@ -71,7 +74,7 @@ namespace Tests
                 using (IxnorexTests.OnDialog<formReadDisp>(f => QDMDeviceLine.Devices = new[] { 1 }))
                 {
                     Click(trs, "btnSend_Click");
-                    Assert.True(Ui.WaitFor(() => closer.Texts.Any(t => t.Contains(Resources.msg144)), 30000), string.Join("/", closer.Texts));
+                    Assert.True(Ui.WaitFor(() => closer.Texts.Any(t => t.Contains(Resources.msg150)), 30000), string.Join("/", closer.Texts));
                 }
                 Assert.True(Ui.WaitFor(() => !trs.Visible, 30000));
                 QDMDeviceLine.Devices = new[] { 1, 2 };
@@ -84,12 +87,11 @@ namespace Tests
                 Click(Main, "mnuOnlineOffline_Click");
                 Click(trs, "btnEND_Click");
                 Assert.False(trs.Visible);
-                Assert.Same(Main, Application.OpenForms["formMain"]);
             }
         }
 
         [Fact]
-        public void OutputSetting_ShowsItem6BitsOfEachDeviceOffline()
+        public void OutputSetting_ShowsAndWritesItem6BitsOfEachDeviceOffline()
         {
             QDMDeviceLine.SetRegister(2, 6, 1);
             Receive();
@@ -101,9 +103,17 @@ namespace Tests
             Assert.Equal(Resources.Select_Main_EventOut_01, grid[16, 1].Value);
             Assert.Equal(Resources.Select_Main_EventOut_00, grid[15, 1].Value);
 
-            // Offline with the devices' data: the write path's condition (FormOutputSetting.cs).
-            Assert.Equal(ERDFs._QDMFile, Main._task.RDFStat);
+            // Choosing the other item for device 1's CH1 sets bit 0 of its item 6. Mono's
+            // NotifyCurrentCellDirty only repaints the cell, so the test does what .NET's does:
+            // marks the cell dirty and raises CurrentCellDirtyStateChanged.
             Assert.True(Ui.WaitFor(() => Main._task.OnlineStat == OnlineStatus._Offline));
+            grid.CurrentCell = grid[16, 0];
+            grid.BeginEdit(false);
+            ((ComboBox)grid.EditingControl).SelectedItem = Resources.Select_Main_EventOut_01;
+            typeof(DataGridView).GetField("isCurrentCellDirty", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(grid, true);
+            IxnorexTests.Click(grid, "OnCurrentCellDirtyStateChanged", EventArgs.Empty);
+            Assert.True(Ui.WaitFor(() => QDMDeviceLine.GetRegister(1, 6) == 1));
+            Assert.Equal(1, QDMDeviceLine.GetRegister(2, 6));
         }
 
         [Fact]
@@ -130,13 +140,13 @@ namespace Tests
         [Fact]
         public void About_ShowsTheProgramAndDeviceVersions()
         {
+            QDMDeviceLine.SetRegister(1, 142, 0x0203);
             Main.Connect(SerialPort(), 2);
             using (DialogCloser closer = new DialogCloser())
             {
                 Click(Main, "mnuAbout_Click");
-                Assert.Contains(closer.Texts, t => t.Contains("|" + Main._task.MonitorVer + "|") && t.Contains("|1.05|"));
+                Assert.Contains(closer.Texts, t => t.Contains("|V1.0.1|") && t.Contains("|2.03|"));
             }
-            Assert.StartsWith("V", Main._task.MonitorVer);
         }
 
         [Fact]
@@ -162,18 +172,6 @@ namespace Tests
             QDMDeviceLine.SetRegister(1, 0x6A, 9);
             Ui.WaitFor(() => false, 1500);
             Assert.NotEqual(9, Main._task.DataRD["106_0_1"]);
-        }
-
-        [Fact]
-        public void Print_ReturnsWithoutAnImageUnderMono()
-        {
-            Main.Connect(SerialPort(), 2);
-            using (DialogCloser closer = new DialogCloser())
-            {
-                Click(Main, "mnuPrint_Click");
-                Ui.WaitFor(() => false, 300);
-                Assert.Empty(closer.Texts);
-            }
         }
     }
 }

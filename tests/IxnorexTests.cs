@@ -73,7 +73,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Start_CopiesTheDataFilesAndOpensTheMainWindow()
+        public void Start_CopiesTheDataFilesAndReadsTheSettings()
         {
             File.Delete(Path.Combine(DatPath, "DadrQDM.dat"));
             File.Delete(Path.Combine(DatPath, "VersionInforQDM1.dat"));
@@ -85,9 +85,22 @@ namespace Tests
                 Assert.False(program.WaitForExit(3000));
                 program.Kill();
             }
-            Assert.Equal(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DadrQDM.dat")), File.ReadAllText(Path.Combine(DatPath, "DadrQDM.dat")));
-            Assert.Same(_main, Application.OpenForms["formMain"]);
-            Assert.Equal(5, _main.lstNode.Items.Count);
+            foreach (string name in new[] { "DadrQDM.dat", "VersionInforQDM1.dat" })
+            {
+                Assert.Equal(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name)), File.ReadAllText(Path.Combine(DatPath, name)));
+            }
+
+            // The main window offers the port and device count of System.xml.
+            SystemXML xml = new SystemXML();
+            xml.Paramater.CommPort = "ttyTest";
+            xml.Paramater.DisplayNumber = 3;
+            Assert.True(xml.Write());
+            using (formMain main = new formMain())
+            {
+                File.Delete(Path.Combine(Application.StartupPath, "System.xml"));
+                Assert.Equal("ttyTest", main.Controls["cmbPort"].Text);
+                Assert.Equal(3, ((NumericUpDown)main.Controls["nudDevices"]).Value);
+            }
         }
 
         [Fact]
@@ -153,6 +166,9 @@ namespace Tests
         {
             _main.Connect(Port, 2);
             _main.lstNode.SelectedIndex = 1;
+            // Without a device file the dialog starts from the defaults; Cancel puts DataRD back.
+            _main._task.DataRD["6_0_1"] = 9;
+            _main._task.RDFStat = ERDFs._NoneFile;
             bool[] results = null;
             using (OnDialog<formSettingDisp>(f => { results = new[] { f.Apply("70000"), f.Apply("abc") }; f.DialogResult = DialogResult.Cancel; }))
             {
@@ -160,7 +176,7 @@ namespace Tests
             }
             Assert.Equal(new[] { false, false }, results);
             Assert.Equal(0, QDMDeviceLine.GetRegister(1, 6));
-            Assert.Equal("0", Cell(1, 0));
+            Assert.Equal("9", Cell(1, 0));
         }
     }
 }

@@ -283,8 +283,8 @@ namespace IXNOREX
 					_task.ReadError = true;
 				}
 			}
-			// Protocol refusals from NAK1 through DATA_INVALID count as download and write errors;
-			// no response and worse also marks the device as having a link error.
+			// Protocol refusals from _NonCmd through _KeyStat count as download and write errors;
+			// _NonRespon and worse also marks the device as having a link error.
 			if (ecst >= Ecst._NonCmd && ecst <= Ecst._KeyStat)
 			{
 				_task.Download_WriteError = true;

@@ -281,7 +281,7 @@ namespace IXNOREX
                 while (_bAbort == false)
                 {
                     //1コモンビットデバイス読み出し
-                    if (_nEqIndex <= _task.RunItemArr.Count) RegularReadingProc(_task.RunItemArr[_nEqIndex - 1]);
+                    RegularReadingProc(_task.RunItemArr[_nEqIndex - 1]);
 
                     //次のExPCに進める
                     _nEqIndex++;

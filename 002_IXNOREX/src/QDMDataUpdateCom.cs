@@ -8,14 +8,16 @@ namespace IXNOREX
     /// </summary>
     public class QDMDataUpdateCom
     {
-        private TaskMgr _task;
+        private int _nTimeOut;
 
         /// <summary>Reply timeout in milliseconds; kept, but unused while the link is closed.</summary>
-        public int TimeOut { get; set; }
+        public int TimeOut
+        {
+            set { _nTimeOut = value; }
+        }
 
         public QDMDataUpdateCom(TaskMgr task)
         {
-            _task = task;
         }
 
         /// <summary>The link cannot be opened, so this always returns false.</summary>

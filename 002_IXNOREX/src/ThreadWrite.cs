@@ -182,7 +182,7 @@ namespace IXNOREX
                         }
 
                         //１回でもエラーが出たらエラーのため
-                        if(_task.Download_WriteError == false && ecRet != Ecst._OK && ecRet < Ecst._NonRespon)
+                        if(_task.Download_WriteError == false && ecRet != Ecst._OK)
                         {
                             _task.Download_WriteError = true;
                         }

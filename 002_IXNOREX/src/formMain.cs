@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
 using System.IO.Ports;
 using System.Windows.Forms;
 using TalvilioComm_V205;
@@ -49,7 +47,7 @@ namespace IXNOREX
             }
             _task.OCK.ConnectNo = 1;
             _task.OCK.Com.TimeOut = 500;
-            _task.MonitorVer = "V" + Application.ProductVersion;
+            _task.MonitorVer = "V" + typeof(formMain).Assembly.GetName().Version.ToString(3);
             _task.Live = true;
 
             SystemXML.SystemParamater para = _task.SystemXML.Paramater;
@@ -190,6 +188,13 @@ namespace IXNOREX
             {
                 _task.OnlineStat = OnlineStatus._Offline;
             }
+            // 転送中はメイン画面を操作不可にする
+            menuStrip1.Enabled = _task.MainDispEnable;
+            cmbPort.Enabled = _task.MainDispEnable;
+            nudDevices.Enabled = _task.MainDispEnable;
+            btnConnect.Enabled = _task.MainDispEnable;
+            lstNode.Enabled = _task.MainDispEnable;
+            dgvMain.Enabled = _task.MainDispEnable;
             UpdateGrid();
         }
 
@@ -198,18 +203,22 @@ namespace IXNOREX
             if (_formTRS == null)
             {
                 _formTRS = new formSubDisp_TRS(_task);
-                // 転送画面が隠れたら定期読込を再開
-                _formTRS.VisibleChanged += delegate
-                {
-                    if (!_formTRS.Visible && _task.QDMCom != null && _task.RunItemArr.Count > 0)
-                    {
-                        _task.ThreadRegularReadingStart();
-                    }
-                };
+                _formTRS.VisibleChanged += new EventHandler(_formTRS_VisibleChanged);
             }
             // 送信の計器確認はRunItemArrを作り直すので、転送中は定期読込を止める
             _task.ThreadRegularReadingEnd();
             _formTRS.Show(this);
+        }
+
+        /// <summary>
+        /// 転送画面が隠れたら定期読込を再開
+        /// </summary>
+        private void _formTRS_VisibleChanged(object sender, EventArgs e)
+        {
+            if (!_formTRS.Visible && _task.QDMCom != null && _task.RunItemArr.Count > 0)
+            {
+                _task.ThreadRegularReadingStart();
+            }
         }
 
         private void mnuOutputSetting_Click(object sender, EventArgs e)

@@ -10,17 +10,12 @@ namespace IXNOREX
     /// </summary>
     public partial class formReadDisp : Form
     {
-        private TaskMgr _task;
-
         /// <summary>Set by the Cancel button; the worker reads it between frames and stops.</summary>
         private volatile bool _bCancel;
-
-        private double _dProgressValue;
 
         public formReadDisp(TaskMgr task)
         {
             InitializeComponent();
-            _task = task;
             _bCancel = false;
             this.Text = Properties.Resources.ReadDisp_000_formReadDisp;
             this.btnCancel.Text = Properties.Resources.ReadDisp_001_btnCancel;
@@ -29,7 +24,6 @@ namespace IXNOREX
         /// <summary>Text shown above the progress bar (what is being read or written).</summary>
         public string Message
         {
-            get { return lblMessage.Text; }
             set { lblMessage.Text = value; }
         }
 
@@ -39,16 +33,10 @@ namespace IXNOREX
             get { return _bCancel; }
         }
 
-        /// <summary>Progress in percent, 0 to 100; values outside are clamped on the bar.</summary>
+        /// <summary>Progress in percent, 0 to 100.</summary>
         public double ProgressValue
         {
-            get { return _dProgressValue; }
-            set
-            {
-                _dProgressValue = value;
-                int nValue = double.IsNaN(value) ? 0 : (int)Math.Round(Math.Max(0d, Math.Min(100d, value)));
-                prgProgress.Value = nValue;
-            }
+            set { prgProgress.Value = (int)value; }
         }
 
         /// <summary>Shows the window without blocking the calling worker thread.</summary>

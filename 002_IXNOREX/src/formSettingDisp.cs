@@ -28,17 +28,44 @@ namespace IXNOREX
         /// <summary>True while a write runs; the dialog cannot be closed then.</summary>
         private bool _bWriting;
 
+        /// <summary>Set by the writer's completion notice: the write has ended.</summary>
+        private ManualResetEvent _writeDone;
+
+        /// <summary>The writer's error flags, taken in its completion notice.</summary>
+        private bool _bWriteError;
+        private bool _bComError;
+
+        private EDispMode _eDispMode;
+        private int _nEqNo;
+        private ushort _nCom;
+        private short _sCurrentValue;
+
         /// <summary>How the value is edited.</summary>
-        public EDispMode DispMode { get; set; }
+        public EDispMode DispMode
+        {
+            set { _eDispMode = value; }
+        }
 
         /// <summary>Device number, 1-based (the address on the link).</summary>
-        public int EqNo { get; set; }
+        public int EqNo
+        {
+            get { return _nEqNo; }
+            set { _nEqNo = value; }
+        }
 
         /// <summary>Item number (row of DadrQDM.dat).</summary>
-        public ushort nCom { get; set; }
+        public ushort nCom
+        {
+            get { return _nCom; }
+            set { _nCom = value; }
+        }
 
         /// <summary>Value shown as the current one (TaskMgr.DataRD of the item).</summary>
-        public short CurrentValue { get; set; }
+        public short CurrentValue
+        {
+            get { return _sCurrentValue; }
+            set { _sCurrentValue = value; }
+        }
 
         /// <summary>Lowest value accepted (Com_Min of the item).</summary>
         public int MinValue
@@ -56,7 +83,6 @@ namespace IXNOREX
         {
             InitializeComponent();
             _task = task;
-            DispMode = EDispMode.VALUE;
             this.Text = Resources.SettingDisp_000_formSettingDisp;
             this.btnOK.Text = Resources.SettingDisp_001_btnOK;
             this.btnCancel.Text = Resources.SettingDisp_002_btnCancel;
@@ -121,24 +147,17 @@ namespace IXNOREX
             _task.Download_WriteError = false;
             _task.ComunicationError[nEqNo] = false;
 
-            bool bWriteError = false;
-            bool bComError = false;
-            using (ManualResetEvent done = new ManualResetEvent(false))
+            using (_writeDone = new ManualResetEvent(false))
             {
                 ThreadWriteOneItem writer = new ThreadWriteOneItem(_task);
                 writer.SetParameter(nEqNo, new List<ComWriteInf> { writeInf });
-                writer.OnComplete += delegate (object sender, EventArgs e)
-                {
-                    bWriteError = _task.Download_WriteError;
-                    bComError = _task.ComunicationError[nEqNo];
-                    done.Set();
-                };
+                writer.OnComplete += new EventHandler(writer_OnComplete);
 
                 SetWriting(true);
                 try
                 {
                     writer.WriteStart();
-                    while (!done.WaitOne(50))
+                    while (!_writeDone.WaitOne(50))
                     {
                         Application.DoEvents();
                     }
@@ -159,15 +178,22 @@ namespace IXNOREX
                 }
             }
 
-            if (bComError)
+            if (_bComError)
             {
                 return Resources.msg144;
             }
-            if (bWriteError)
+            if (_bWriteError)
             {
                 return Resources.msg150;
             }
             return null;
+        }
+
+        private void writer_OnComplete(object sender, EventArgs e)
+        {
+            _bWriteError = _task.Download_WriteError;
+            _bComError = _task.ComunicationError[_nEqNo];
+            _writeDone.Set();
         }
 
         private void SetWriting(bool bWriting)

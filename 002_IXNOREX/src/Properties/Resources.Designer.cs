@@ -961,7 +961,7 @@ namespace IXNOREX.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to A device refused the write. Some settings were not written..
+        ///   Looks up a localized string similar to Some settings were not written: a device refused the write or did not answer..
         /// </summary>
         internal static string msg150 {
             get {
