@@ -185,7 +185,7 @@ namespace Tests
             Assert.Equal("-7.0", grid[(int)GraphConfig.CellName.colLowaxis, 2].Value);
 
             Control<Button>("buttonCursorsDisplay").PerformClick();
-            IxnorexTests.Click(_graph, "picture_MouseMove", 0, 0);
+            IxnorexTests.Click(_graph, "pictureBox1_MouseMove", null, new MouseEventArgs(MouseButtons.None, 0, 0, 0, 0));
             Assert.Equal("100.0 V", Control<Label>("labelYaxisPointDisplay").Text);
             grid.CurrentCell = grid[5, 1];
             Assert.Equal("50.0 V", Control<Label>("labelYaxisPointDisplay").Text);
