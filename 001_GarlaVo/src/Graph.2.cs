@@ -748,7 +748,7 @@ namespace GarlaVo
                 double newValue;
                 if (double.TryParse(value as string, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out newValue) == false)
                 {
-                    DataGridView1[e.ColumnIndex, e.RowIndex].Value = deviceInfor.ChanelInforList[graphChanelInfor.ChanelSelected].MakeText(low ? graphChanelInfor.LowAxis : graphChanelInfor.HighAxis);
+                    UpdateDataToDgv(graphChanelInfor, e.RowIndex);
                     return;
                 }
                 if (low)
