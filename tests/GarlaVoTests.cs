@@ -142,6 +142,28 @@ namespace Tests
         }
 
         [Fact]
+        public void ChannelTable_RowsOfAHiddenDeviceOrAMissingChanelFallBackToTheFirstListed()
+        {
+            GraphSystemInfor system = MakeSystem();
+            system.MySystemParamater.DeviceInforList[1].Visible = false;
+            Chanel(system, 1, 0).ChanelName = "IN";
+            Chanel(system, 1, 0).Unit = "A";
+            system.MySystemParamater.GraphChanelInforList[0].ChanelSelected = -1;
+            StartGraph(system);
+            DataGridView grid = Control<DataGridView>("DataGridView1");
+
+            // Device2 is hidden: its rows show Device1 with Device1's channels and unit.
+            Assert.Equal("Device1", grid[2, 2].FormattedValue.ToString());
+            Assert.Equal(new[] { "CH1", "CH2" }, ((DataGridViewComboBoxCell)grid[3, 2]).Items.Cast<string>());
+            Assert.Equal("CH1", grid[3, 2].Value);
+            Assert.Equal("V", grid[(int)GraphConfig.CellName.colUnit, 2].Value);
+            // A channel index of -1 falls back to the first channel.
+            Assert.Equal("CH1", grid[3, 0].Value);
+            Assert.Equal(0, system.MySystemParamater.GraphChanelInforList[0].ChanelSelected);
+            Assert.Equal("100.0", grid[(int)GraphConfig.CellName.colHighaxis, 0].Value);
+        }
+
+        [Fact]
         public void ChannelTable_DisplayDeviceChanelAndSelectedRowTakeEffect()
         {
             GraphSystemInfor system = MakeSystem();
@@ -231,6 +253,42 @@ namespace Tests
             Assert.Equal(6, chart.XAxisGrids);
             Assert.True(chart.XAxisDisplay);
             Assert.False(chart.YAxisDisplay);
+
+            // A saved sample time outside the list and a saved mode that is disabled move to the
+            // first offered value and the next mode, and the combo boxes show them.
+            chart.SampleTime = 99;
+            chart.ChartMode = ChartInfor.CHART_MODE.AUTO_MODE;
+            _graph.Stop();
+            _graph.DisableAutoMode = true;
+            _graph.Start();
+            Assert.Equal(1, chart.SampleTime);
+            Assert.Equal(ChartInfor.CHART_MODE.HOURS_MODE, chart.ChartMode);
+            Assert.Equal(GarlaVo.Properties.Resources.uiListChartModeItem2, Control<ComboBox>("comboBoxChartMode").Text);
+        }
+
+        [Fact]
+        public void Settings_VerifyParameterReportsAndFixesChannelsOfUnconnectedDevices()
+        {
+            GraphSystemInfor.SystemParameter param = MakeSystem().MySystemParamater;
+            param.DeviceConnect = 3;
+            Assert.False(param.VerifyParameter(false));
+            Assert.Equal(3, param.DeviceConnect);
+
+            // The last of four rows is selected; one row of device 2 goes, the selection with it.
+            param.DeviceConnect = 1;
+            param.MyChartInfor.GraphChanelSelectedIndex = 3;
+            Assert.False(param.VerifyParameter(false));
+            Assert.False(param.VerifyParameter(true));
+            Assert.Equal(3, param.GraphChanelInforList.Count);
+            Assert.Equal(0, param.MyChartInfor.GraphChanelSelectedIndex);
+
+            // A lone row with no device left keeps device 0.
+            param.RemoveGraphChanel();
+            param.AddGraphChanel(new GraphChanelInfor { DeviceSelected = 1 });
+            param.DeviceInforList.Clear();
+            Assert.False(param.VerifyParameter(true));
+            Assert.Equal(0, param.DeviceConnect);
+            Assert.Equal(0, param.GraphChanelInforList[0].DeviceSelected);
         }
 
         [Fact]

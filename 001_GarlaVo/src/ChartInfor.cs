@@ -33,7 +33,7 @@ namespace GarlaVo
         public ChartInfor()
         {
             DateTime NowDateTime = DateTime.Now;
-            DateTime today_st = new DateTime(NowDateTime.Year , DateTime.Now.Month, DateTime.Now.Day);
+            DateTime today_st = new DateTime(NowDateTime.Year , NowDateTime.Month, NowDateTime.Day);
             
             this.SampleMode = sampleMode.Minute;
             this.SampleTimeMin = 1;

@@ -856,6 +856,7 @@ namespace GarlaVo
                                 // Blocks until the keypad closes. The value is applied through the
                                 // SettingChanged handler, not from this call's return.
                                 frmTenkey.ShowDialog();
+                                frmTenkey.Dispose();
                             }
                         }
                     }
@@ -918,6 +919,7 @@ namespace GarlaVo
 
                                 frmTenkey.SettingChanged += new Tenkey.SettingEventHandler(Tenkey_OnvalueChanged);
                                 frmTenkey.ShowDialog();
+                                frmTenkey.Dispose();
                             }
                         }
                     }

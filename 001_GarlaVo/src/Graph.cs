@@ -382,9 +382,7 @@ namespace GarlaVo
             {
                 try
                 {
-                    // deviceInfor is taken from the DeviceSelected value before it is corrected
-                    // below, so the channel list that follows comes from the device that was
-                    // selected before.
+                    // deviceInfor follows DeviceSelected, also when it is corrected below.
                     DeviceInfor deviceInfor = MyGraphSystemInfor.MySystemParamater.DeviceInforList[graphChanelInfor.DeviceSelected];
 
                     // CheckBox 
@@ -433,6 +431,7 @@ namespace GarlaVo
                             DeviceInfor.DeviceNameInfor c = cell3.Items[0] as DeviceInfor.DeviceNameInfor;
                             cell3.Value = c;
                             graphChanelInfor.DeviceSelected = c.Index;
+                            deviceInfor = MyGraphSystemInfor.MySystemParamater.DeviceInforList[c.Index];
                         }
                     }
 
@@ -447,7 +446,8 @@ namespace GarlaVo
                     if (cell4.Items.Count > 0)
                     {
                         List<string> ChanelNameList = deviceInfor.ChanelNameList();
-                        string selected_CH = deviceInfor.ChanelInforList[graphChanelInfor.ChanelSelected].ChanelName;
+                        // A saved index outside the device's channels falls back to the first listed name.
+                        string selected_CH = (graphChanelInfor.ChanelSelected >= 0 && graphChanelInfor.ChanelSelected < ChanelNameList.Count) ? ChanelNameList[graphChanelInfor.ChanelSelected] : null;
                         if (cell4.Items.IndexOf(selected_CH) >= 0)//element検索
                         {
                             cell4.Value = selected_CH;
@@ -562,9 +562,7 @@ namespace GarlaVo
             else
             {
                 comboBoxSamplingTime.SelectedIndex = 0;
-                // The combo box has no data source, so SelectedValue is null here and
-                // Convert.ToInt32 turns that into 0.
-                MySetChart.SampleTime = Convert.ToInt32(comboBoxSamplingTime.SelectedValue);
+                MySetChart.SampleTime = Convert.ToInt32(comboBoxSamplingTime.SelectedItem);
             }
             comboBoxChartMode.Items.Clear();
 
@@ -580,10 +578,10 @@ namespace GarlaVo
                 {
                     index--;
                 }
-                // When a disabled mode is the one saved, ChartMode moves to the next mode. A
-                // disabled date mode wraps round to 0.
+                // When a disabled mode is the one saved, ChartMode moves to the next mode and index
+                // with it. A disabled date mode wraps round to 0.
                 if (MySetChart.ChartMode == 0)
-                { MySetChart.ChartMode += 1; }
+                { MySetChart.ChartMode += 1; index++; }
             }
             else
             {
@@ -591,12 +589,12 @@ namespace GarlaVo
             }
             if (DisableHoursMode == true)
             {
-                if (index >= 1)
+                if (MySetChart.ChartMode >= 1)
                 {
                     index--;
                 }
                 if (MySetChart.ChartMode == 1)
-                { MySetChart.ChartMode += 1; }
+                { MySetChart.ChartMode += 1; index++; }
             }
             else
             {
@@ -609,7 +607,7 @@ namespace GarlaVo
                     index--;
                 }
                 if (MySetChart.ChartMode == 2)
-                { MySetChart.ChartMode = 0; }
+                { MySetChart.ChartMode = 0; index = 0; }
             }
             else
             {

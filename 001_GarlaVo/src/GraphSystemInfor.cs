@@ -198,10 +198,10 @@ namespace GarlaVo
 
                 if (this.DeviceConnect > this.DeviceInforList.Count)
                 {
+                    status = false;
                     if (Flgfix == true)
                     {
                         this.DeviceConnect = this.DeviceInforList.Count;
-                        status = false;
                     }
                 }
                 if (this.GraphChanelInforList.Count > this.MyChartInfor.GraphChanelMax)
@@ -214,23 +214,14 @@ namespace GarlaVo
                         this.GraphChanelInforList.RemoveRange(this.MyChartInfor.GraphChanelMax, count - this.MyChartInfor.GraphChanelMax);
                     }
                 }
-                // A selected index beyond the list is reset to the first channel.
-                if (this.MyChartInfor.GraphChanelSelectedIndex >= this.GraphChanelInforList.Count)
-                {
-                    status = false;
-                    if (Flgfix)
-                    {
-                        this.MyChartInfor.GraphChanelSelectedIndex = 0;
-                    }
-                }
-
                 // When fixing, the break means at most one channel that refers to an unconnected
                 // device is removed per call. A lone channel is kept instead and pointed at device
-                // 0 and its first visible channel, which needs DeviceInforList to be non-empty.
+                // 0 and, where there is a device, its first visible channel.
                 for (int ll = 0; ll < this.GraphChanelInforList.Count; ll++)
                 {
                     if (this.GraphChanelInforList[ll].DeviceSelected >= this.DeviceConnect)
                     {
+                        status = false;
                         if (Flgfix == true)
                         {
                             if (this.GraphChanelInforList.Count > 1)
@@ -242,7 +233,7 @@ namespace GarlaVo
                             else
                             {
                                 this.GraphChanelInforList[0].DeviceSelected = 0;
-                                for (int cnt = 0; cnt < this.DeviceInforList[0].ChanelInforList.Count; cnt++)
+                                for (int cnt = 0; this.DeviceInforList.Count > 0 && cnt < this.DeviceInforList[0].ChanelInforList.Count; cnt++)
                                 {
                                     if (this.DeviceInforList[0].ChanelInforList[cnt].Visible == true)
                                     {
@@ -253,6 +244,16 @@ namespace GarlaVo
                                 break;
                             }
                         }
+                    }
+                }
+
+                // A selected index beyond the list left after the removal is reset to the first channel.
+                if (this.MyChartInfor.GraphChanelSelectedIndex >= this.GraphChanelInforList.Count)
+                {
+                    status = false;
+                    if (Flgfix)
+                    {
+                        this.MyChartInfor.GraphChanelSelectedIndex = 0;
                     }
                 }
 
