@@ -18,6 +18,8 @@ namespace Tests
         // The other tests' set-up: data files in place, devices reset, main window shown.
         private readonly IxnorexTests _setup = new IxnorexTests();
         private readonly formMain Main = (formMain)Application.OpenForms["formMain"];
+        // Device 2's option flag (item 137) as a handler of the receive's completion sees it.
+        private int _optionFlagOnComplete = -1;
 
         public void Dispose()
         {
@@ -37,6 +39,8 @@ namespace Tests
             formSubDisp_TRS trs = Main._formTRS;
             Assert.True(trs.Visible);
             Click(trs, "btnReci_Click");
+            ThreadRead reader = (ThreadRead)typeof(formSubDisp_TRS).GetField("_readThread", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(trs);
+            reader.OnComplete += delegate { _optionFlagOnComplete = Main._task.OptionFlag[2].IntData; };
             Assert.True(Ui.WaitFor(() => !trs.Visible && Main._task.OnlineStat == OnlineStatus._Offline, 30000));
             return trs;
         }
@@ -50,9 +54,11 @@ namespace Tests
         public void Transfer_ReceivesSendsAndReportsALostDevice()
         {
             QDMDeviceLine.SetRegister(2, 6, 258);
+            QDMDeviceLine.SetRegister(2, 137, 5);
             using (DialogCloser closer = new DialogCloser())
             {
                 formSubDisp_TRS trs = Receive();
+                Assert.Equal(5, _optionFlagOnComplete);
                 Main.lstNode.SelectedIndex = 1;
                 Assert.Equal(258, Main._task.DataRD["6_0_2"]);
                 Assert.True(Ui.WaitFor(() => (string)Main.dgvMain[2, 0].Value == "258"));
@@ -78,6 +84,17 @@ namespace Tests
                 }
                 Assert.True(Ui.WaitFor(() => !trs.Visible, 30000));
                 QDMDeviceLine.Devices = new[] { 1, 2 };
+
+                // A send of read-file data that is cancelled midway is not taken as the devices' own.
+                Main._task.DictionaryCopy(Main._task.DataRD, Main._task.DataRead, Main._task.GetItemList(EListType._AllRD, 0));
+                Main._task.RDFStat = ERDFs._ReadFile;
+                Click(Main, "mnuOnlineOffline_Click");
+                using (IxnorexTests.OnDialog<formReadDisp>(f => Click(f, "btnCancel_Click")))
+                {
+                    Click(trs, "btnSend_Click");
+                    Assert.True(Ui.WaitFor(() => !trs.Visible, 30000));
+                }
+                Assert.Equal(ERDFs._ReadFile, Main._task.RDFStat);
 
                 // STOP ends a running receive; END hides the dialog.
                 Click(Main, "mnuOnlineOffline_Click");

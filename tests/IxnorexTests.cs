@@ -90,6 +90,14 @@ namespace Tests
                 Assert.Equal(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name)), File.ReadAllText(Path.Combine(DatPath, name)));
             }
 
+            // A version file of more than one line is read to its end; its first line counts.
+            File.AppendAllText(Path.Combine(DatPath, "VersionInforQDM1.dat"), "0102,V102,QDM1_V102.hex\r\n");
+            TaskMgr task = new TaskMgr();
+            System.Threading.Thread reader = new System.Threading.Thread(task.CreateDictionary) { IsBackground = true };
+            reader.Start();
+            Assert.True(reader.Join(10000));
+            Assert.Equal("V101", task.UpdateVerNoStr);
+
             // The main window offers the port and device count of System.xml.
             SystemXML xml = new SystemXML();
             xml.Paramater.CommPort = "ttyTest";
@@ -159,6 +167,13 @@ namespace Tests
             Assert.Equal(1234, QDMDeviceLine.GetRegister(2, 6));
             Assert.Equal(0, QDMDeviceLine.GetRegister(1, 6));
             Assert.Equal("1234", Cell(2, 0));
+        }
+
+        [Fact]
+        public void BinaryText_HoldsTheBitsOfTheValue()
+        {
+            Assert.Equal("0110", API.DecToBin(6));
+            Assert.Equal(3, API.RollRight(12, 2));
         }
 
         [Fact]

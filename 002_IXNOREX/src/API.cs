@@ -260,17 +260,15 @@ namespace IXNOREX
 		}
 
 		/// <summary>
-		/// Builds the binary digits as a decimal number and appends it after a leading "0", e.g. 6
-		/// becomes "0110"; zero and negative input give "0".
+		/// Puts the binary digits after a leading "0", e.g. 6 becomes "0110"; zero and negative
+		/// input give "0".
 		/// </summary>
 		public static string DecToBin(long szValue)
 		{
 			string text = "0";
-			long num = 1L;
 			for (long num2 = szValue; num2 > 0; num2 /= 2L)
 			{
-				text += szValue % 2L * num;
-				num *= 10L;
+				text = text.Insert(1, (szValue % 2L).ToString());
 				szValue /= 2L;
 			}
 			return text;

@@ -119,7 +119,7 @@ namespace IXNOREX
             try
             {
                 //データ毎に書き込み
-                for (int i = 0; i < lstWrite.Count; i++)
+                for (int i = 0; i < lstWrite.Count && !_bAbort; i++)
                 {
                     nCom = lstWrite[i].nCom;
                     hundredsDigit = lstWrite[i].hundredsDigit;

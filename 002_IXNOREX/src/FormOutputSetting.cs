@@ -509,6 +509,7 @@ namespace IXNOREX
                             ))
                             {
                                 System.Windows.Forms.SendKeys.Send("{F4}");
+                                break;
                             }
                         }
                     }

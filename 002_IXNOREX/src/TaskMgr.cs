@@ -546,9 +546,9 @@ namespace IXNOREX
                     parser1.Delimiters = new string[] { "," };
                     while (!parser1.EndOfData)
                     {
+                        string[] lines = parser1.ReadFields();
                         if (id1 == 0)
                         {
-                            string[] lines = parser1.ReadFields();
                             NewVersionStr = lines[0];
                             UpdateVerNoStr = lines[1];
                             UpdateVerHexFile = lines[2];
@@ -4006,6 +4006,10 @@ namespace IXNOREX
                 }
             }
 
+            if (File.Exists(szFileName))
+            {
+                File.SetAttributes(szFileName, FileAttributes.Normal);
+            }
             File.WriteAllLines(szFileName, lstLines.ToArray(), Encoding.UTF8);
             File.SetAttributes(szFileName, FileAttributes.ReadOnly);
         }

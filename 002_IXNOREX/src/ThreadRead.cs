@@ -211,11 +211,7 @@ namespace IXNOREX
             // the read buffer.
             if (this.OnComplete != null)
             {
-                EventArgs e = new EventArgs();
-                this.OnComplete(this, e);
-
-                // The copy runs after the handler returns, so the handler cannot yet see the new
-                // flag values.
+                // The copy runs before the handler, so the handler sees the new flag values.
                 if (SIFReadFlg == false)
                 {
                     //伝送ロット番号
@@ -230,6 +226,9 @@ namespace IXNOREX
                         _task.OptionFlag[ReadEqNo].IntData = _task.DataRD[Common.GetDicKey(137, 0, ReadEqNo)];
                     }
                 }
+
+                EventArgs e = new EventArgs();
+                this.OnComplete(this, e);
             }
         }
 

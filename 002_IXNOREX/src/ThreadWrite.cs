@@ -38,7 +38,6 @@ namespace IXNOREX
         Thread _thread;
         bool _bAbort;
         TaskMgr _task;
-        int _nWriteEqNo;
         List<ComRWInf> _lstWritenComs;
         bool _bLoadingDisp;
         double _dProgressValue;
@@ -285,9 +284,9 @@ namespace IXNOREX
                 if (_task.RDFStat == ERDFs._CopyData || _task.RDFStat == ERDFs._ReadFile)
                 {
                     //コピー / 編集ファイルからの読込はパラメータを戻しておく
-                    if (_task.ComunicationError[_nWriteEqNo] == true || _task.Download_WriteError == true)
+                    if (_nWriteEqNoArr.Any(n => _task.ComunicationError[n]) || _task.Download_WriteError == true || _bAbort)
                     {
-                        // On failure, the edited values are put back from DataTemporary.
+                        // On failure or cancel, the edited values are put back from DataTemporary.
                         _task.DictionaryCopy(_task.DataTemporary, _task.DataRD, _task.GetItemList(EListType._AllRD, 0));
                     }
                     else
