@@ -85,10 +85,13 @@ namespace Tests
                 Assert.True(Ui.WaitFor(() => !trs.Visible, 30000));
                 QDMDeviceLine.Devices = new[] { 1, 2 };
 
-                // A send of read-file data that is cancelled midway is not taken as the devices' own.
+                // A send of read-file data that is cancelled midway is not taken as the devices' own
+                // (sixteen devices, so that the send lasts long enough to be cancelled).
+                QDMDeviceLine.Devices = Enumerable.Range(1, 16).ToArray();
+                Main.Connect(SerialPort(), 16);
+                Click(Main, "mnuOnlineOffline_Click");
                 Main._task.DictionaryCopy(Main._task.DataRD, Main._task.DataRead, Main._task.GetItemList(EListType._AllRD, 0));
                 Main._task.RDFStat = ERDFs._ReadFile;
-                Click(Main, "mnuOnlineOffline_Click");
                 using (IxnorexTests.OnDialog<formReadDisp>(f => Click(f, "btnCancel_Click")))
                 {
                     Click(trs, "btnSend_Click");

@@ -56,7 +56,7 @@ namespace Tests
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += delegate
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible);
                 if (form != null)
                 {
                     timer.Stop();
