@@ -75,14 +75,20 @@ namespace Tests
                 Assert.Equal(7, QDMDeviceLine.GetRegister(2, 88));
                 Assert.Empty(closer.Texts);
 
-                // Device 2 stops answering while the settings are written.
+                // Device 2 stops answering while the settings are written: the send is taken as
+                // failed (no move to online), though device 1 was written.
+                Assert.True(Ui.WaitFor(() => Main._task.OnlineStat == OnlineStatus._Offline));
                 Click(Main, "mnuOnlineOffline_Click");
+                OnlineStatus stateOnComplete = OnlineStatus._Online;
                 using (IxnorexTests.OnDialog<formReadDisp>(f => QDMDeviceLine.Devices = new[] { 1 }))
                 {
                     Click(trs, "btnSend_Click");
+                    ThreadWrite writer = (ThreadWrite)typeof(formSubDisp_TRS).GetField("_writeThread", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(trs);
+                    writer.OnComplete += delegate { stateOnComplete = Main._task.OnlineStat; };
                     Assert.True(Ui.WaitFor(() => closer.Texts.Any(t => t.Contains(Resources.msg150)), 30000), string.Join("/", closer.Texts));
                 }
                 Assert.True(Ui.WaitFor(() => !trs.Visible, 30000));
+                Assert.Equal(OnlineStatus._Offline, stateOnComplete);
                 QDMDeviceLine.Devices = new[] { 1, 2 };
 
                 // A send of read-file data that is cancelled midway is not taken as the devices' own
@@ -98,6 +104,22 @@ namespace Tests
                     Assert.True(Ui.WaitFor(() => !trs.Visible, 30000));
                 }
                 Assert.Equal(ERDFs._ReadFile, Main._task.RDFStat);
+
+                // A receive cancelled on its progress window reads no further items and takes no
+                // flags from the read buffer.
+                Main._task.DataRD["137_0_2"] = 9;
+                Main._task.OptionFlag[2].IntData = 0;
+                double progressOnComplete = -1;
+                Click(Main, "mnuOnlineOffline_Click");
+                using (IxnorexTests.OnDialog<formReadDisp>(f => Click(f, "btnCancel_Click")))
+                {
+                    Click(trs, "btnReci_Click");
+                    ThreadRead reader = (ThreadRead)typeof(formSubDisp_TRS).GetField("_readThread", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(trs);
+                    reader.OnComplete += delegate { progressOnComplete = reader.ProgressValue; };
+                    Assert.True(Ui.WaitFor(() => !trs.Visible, 30000));
+                }
+                Assert.InRange(progressOnComplete, 0, 99);
+                Assert.Equal(0, Main._task.OptionFlag[2].IntData);
 
                 // STOP ends a running receive; END hides the dialog.
                 Click(Main, "mnuOnlineOffline_Click");

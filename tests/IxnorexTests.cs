@@ -151,6 +151,13 @@ namespace Tests
 
             QDMDeviceLine.SetRegister(1, 0x6A, 321);
             Assert.True(Ui.WaitFor(() => Cell(1, 1) == "321"));
+
+            // The state flags are taken from their own items: input 106, output 107.
+            _main._task.ThreadRegularReadingEnd();
+            QDMDeviceLine.SetRegister(1, 0x6B, 12);
+            _main._task.UpdateStateFlag(1);
+            Assert.Equal(321, _main._task.Input_StateFlag[1].IntData);
+            Assert.Equal(12, _main._task.Output_StateFlag[1].IntData);
         }
 
         [Fact]

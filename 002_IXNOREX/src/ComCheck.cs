@@ -658,8 +658,10 @@ namespace IXNOREX
 					_task.DataEmpty[dicKey] = true;
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				string message = ex.Message;
+				System.Windows.Forms.MessageBox.Show(message, MethodBase.GetCurrentMethod().Name);
 			}
 			return result;
 		}

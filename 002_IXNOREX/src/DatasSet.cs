@@ -114,8 +114,8 @@ namespace IXNOREX
 
             List<ComWriteInf> lstWrite = _lstWritenCom;
 
-            // An exception ends the loop, so the remaining items are not written, but completion
-            // is still reported below.
+            // An exception ends the loop, so the remaining items are not written; completion is
+            // still reported below, as a failed write.
             try
             {
                 //データ毎に書き込み
@@ -151,6 +151,7 @@ namespace IXNOREX
             }
             catch (Exception ex)
             {
+                _task.Download_WriteError = true;
                 string strTrace = ex.Message;
                 MessageBox.Show(strTrace, System.Reflection.MethodBase.GetCurrentMethod().Name);
             }
@@ -403,9 +404,9 @@ namespace IXNOREX
                 //応答エラー
                 else
                 {
-                    // Every key from the start address upward is marked empty, so the monitor
-                    // stops using values left over from an earlier good read.
-                    for (ushort index = 0; index <= nValueCnt; index++)
+                    // Every key of the read block is marked empty, so the monitor stops using
+                    // values left over from an earlier good read.
+                    for (ushort index = 0; index < nValueCnt; index++)
                     {
                         ushort sznCom;
                         string key;

@@ -481,13 +481,13 @@ namespace IXNOREX
             Sendcomm.OneItemRead(nEqNo, 106, 0, 1, false);
 
             //入力
-            Key = Common.GetDicKey(104, 0, nEqNo);
+            Key = Common.GetDicKey(106, 0, nEqNo);
             Input_StateFlag[nEqNo].IntData = DataRD[Key];
 
             Sendcomm.OneItemRead(nEqNo, 107, 0, 1, false);
 
             //出力
-            Key = Common.GetDicKey(104, 0, nEqNo);
+            Key = Common.GetDicKey(107, 0, nEqNo);
             Output_StateFlag[nEqNo].IntData = DataRD[Key];
         }
 
@@ -511,22 +511,23 @@ namespace IXNOREX
             if (File.Exists(DatFilePath))
             {
                 int id = 0;
-                TextFieldParser parser = new TextFieldParser(DatFilePath);
-                parser.Delimiters = new string[] { "," };
-                while (!parser.EndOfData)
+                using (TextFieldParser parser = new TextFieldParser(DatFilePath))
                 {
-                    string[] lines = parser.ReadFields();
-                    Com_Mno[id] = lines[0];
-                    Com_Kmk[id] = lines[1];
-                    Com_Sbt[id] = API.ConvHexToInt(lines[2]);
-                    Com_Tbt[id] = API.ConvHexToInt(lines[3]);
-                    Com_Min[id] = Int16.Parse(lines[4]);
-                    Com_Max[id] = UInt16.Parse(lines[5]);
-                    Com_Skc[id] = Int16.Parse(lines[6]);
-                    Com_Wrn[id] = Int16.Parse(lines[7]);
-                    id++;
+                    parser.Delimiters = new string[] { "," };
+                    while (!parser.EndOfData)
+                    {
+                        string[] lines = parser.ReadFields();
+                        Com_Mno[id] = lines[0];
+                        Com_Kmk[id] = lines[1];
+                        Com_Sbt[id] = API.ConvHexToInt(lines[2]);
+                        Com_Tbt[id] = API.ConvHexToInt(lines[3]);
+                        Com_Min[id] = Int16.Parse(lines[4]);
+                        Com_Max[id] = UInt16.Parse(lines[5]);
+                        Com_Skc[id] = Int16.Parse(lines[6]);
+                        Com_Wrn[id] = Int16.Parse(lines[7]);
+                        id++;
+                    }
                 }
-                parser.Dispose();
             }
             else
             {
@@ -1850,6 +1851,8 @@ namespace IXNOREX
                         }
                     }
 
+                    _copyNumber = 1;
+
                     //PrintPageイベントハンドラを追加
                     //Graphics.DrawImageで印刷画像を描画
                     doc.PrintPage += new PrintPageEventHandler(doc_PrintPage);
@@ -2781,6 +2784,7 @@ namespace IXNOREX
             tenkey = new GarlaVo.TenKey.Tenkey(this, dataInfor);
             tenkey.SettingChanged += handler;
             tenkey.ShowDialog();
+            tenkey.Dispose();
         }
 
         private void tenkey_SettingChanged(object sender, GarlaVo.TenKey.SettingChangeEventArgs e)
@@ -3941,7 +3945,7 @@ namespace IXNOREX
             }
             else if (szRecv.Length >= 4)
             {
-                sTemp2 = szRecv.Substring(4, 2);
+                sTemp2 = szRecv.Substring(4, Math.Min(2, szRecv.Length - 4));
                 switch (sTemp2)
                 {
                     case "":

@@ -141,9 +141,7 @@ namespace IXNOREX
                                 _task.QDMCom.PortClose();
                                 _task.ComPortOpen = false;
                             }
-                            // This break leaves only the device loop, so the outer loop keeps
-                            // going; every later item reaches this check again and breaks at its
-                            // first device.
+                            // This break leaves the device loop; the item loop stops below.
                             break;
                         }
 
@@ -162,6 +160,11 @@ namespace IXNOREX
                         Thread.Sleep(50);
 
                         System.Windows.Forms.Application.DoEvents();
+                    }
+
+                    if (this._bAbort)
+                    {
+                        break;
                     }
 
                     // 進捗度の変更
@@ -191,9 +194,13 @@ namespace IXNOREX
             }
             catch (Exception ex)
             {
-                // A failure clears SIFReadFlg, so SendComplete still copies the input and option
-                // flags from the read buffer.
-                this.SIFReadFlg = false;
+                if (_form != null)
+                {
+                    _form.CloseScreen();
+                }
+                // A failure sets SIFReadFlg, so SendComplete does not copy the input and option
+                // flags from an incomplete read buffer.
+                this.SIFReadFlg = true;
                 string message = ex.Message;
                 MessageBox.Show(message, System.Reflection.MethodBase.GetCurrentMethod().Name);
             }
@@ -211,8 +218,9 @@ namespace IXNOREX
             // the read buffer.
             if (this.OnComplete != null)
             {
-                // The copy runs before the handler, so the handler sees the new flag values.
-                if (SIFReadFlg == false)
+                // The copy runs before the handler, so the handler sees the new flag values. An
+                // aborted read leaves the flags as they were.
+                if (SIFReadFlg == false && !this._bAbort)
                 {
                     //伝送ロット番号
                     _task.RD_VER_number_text = API.Right("0000" + API.ConvShortToHex(_task.DataRD[Common.GetDicKey(142, 0, 1)]), 4);

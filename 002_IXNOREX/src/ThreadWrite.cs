@@ -97,11 +97,12 @@ namespace IXNOREX
         /// </summary>
         private void ThreadMethod()
         {
+            formReadDisp Fs = null;
             try
             {
                 string s;
                 string StrGetData = "";
-                formReadDisp Fs = new formReadDisp(_task);
+                Fs = new formReadDisp(_task);
                 Fs.Message = Properties.Resources.msg018;
                 List<ComRWInf> lstItems = _lstWritenComs;
 
@@ -202,8 +203,8 @@ namespace IXNOREX
                     Fs.CloseScreen();
                 }
 
-                // The loop ends at the first warning: a refused write, or the first device with a
-                // communication error.
+                // The loop ends at the first warning: the first device with a communication error,
+                // or else a refused write.
                 foreach(short nEqNo in _nWriteEqNoArr.ToList())
                 {
                     //アップ/ダウンエラー時、通信エラーかアップ/ダウンどちらのエラーか
@@ -230,7 +231,7 @@ namespace IXNOREX
                     }
                     else
                     {
-                        if(_task.Download_WriteError == true)
+                        if(_task.Download_WriteError == true && !_nWriteEqNoArr.Any(n => _task.ComunicationError[n]))
                         {
                             _task.FormErrorUpdateReq = true;
                             s = string.Format(Properties.Resources.msg150);
@@ -243,6 +244,12 @@ namespace IXNOREX
             }
             catch (Exception ex)
             {
+                if (Fs != null)
+                {
+                    Fs.CloseScreen();
+                }
+                // An interrupted write counts as failed, so SendComplete does not commit it.
+                _task.Download_WriteError = true;
                 string s = ex.Message;
                 MessageBox.Show(s, MethodBase.GetCurrentMethod().Name);
             }

@@ -215,10 +215,16 @@ namespace IXNOREX
         /// </summary>
         private void _formTRS_VisibleChanged(object sender, EventArgs e)
         {
-            if (!_formTRS.Visible && _task.QDMCom != null && _task.RunItemArr.Count > 0)
+            // Checked and started after the hide, not inside it: the restart waits for a reading
+            // that a failed transfer has already started, and Mono's hide holds the lock that the
+            // reading's DoEvents needs.
+            BeginInvoke(new MethodInvoker(delegate
             {
-                _task.ThreadRegularReadingStart();
-            }
+                if (!_formTRS.Visible && _task.QDMCom != null && _task.RunItemArr.Count > 0)
+                {
+                    _task.ThreadRegularReadingStart();
+                }
+            }));
         }
 
         private void mnuOutputSetting_Click(object sender, EventArgs e)

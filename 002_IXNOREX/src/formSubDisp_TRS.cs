@@ -490,7 +490,7 @@ namespace IXNOREX
 				}
 			}
 
-			_readThread.OnComplete -= new EventHandler(_readThread_OnComplete);
+			_readThread.OnComplete -= new EventHandler(_intreadThread_OnComplete);
 			_readThread = null;
 
 		}
