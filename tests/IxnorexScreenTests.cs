@@ -89,7 +89,6 @@ namespace Tests
                 }
                 Assert.True(Ui.WaitFor(() => !trs.Visible, 30000));
                 Assert.Equal(OnlineStatus._Offline, stateOnComplete);
-                QDMDeviceLine.Devices = new[] { 1, 2 };
 
                 // A send of read-file data that is cancelled midway is not taken as the devices' own
                 // (sixteen devices, so that the send lasts long enough to be cancelled).
