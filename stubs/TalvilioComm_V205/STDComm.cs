@@ -1,5 +1,5 @@
 // A replacement for the outside comm library TalvilioComm_V205, written from its callers in
-// 002_IXNOREX (only the members they use). It builds real Modbus RTU frames, but the line goes
+// IXNOREX (only the members they use). It builds real Modbus RTU frames, but the line goes
 // to the in-process device stand-in QDMDeviceLine, because Mono cannot open a pseudo-terminal
 // as a serial port; the real port is never opened.
 using System;
