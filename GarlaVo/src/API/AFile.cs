@@ -33,7 +33,7 @@ namespace GarlaVo.API
             // CreateDirectory also succeeds when the folder already exists.
             try
             {
-                DirectoryInfo di = Directory.CreateDirectory(folderpath);
+                Directory.CreateDirectory(folderpath);
             }
             catch (Exception e)
             {
