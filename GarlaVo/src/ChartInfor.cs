@@ -123,7 +123,7 @@ namespace GarlaVo
         {
             double penLength = TimeSpan.TicksPerSecond * (double)GetSampleTime();
             penLength *= chartLength;
-            penLength /= (double)GetChartTime();
+            penLength /= GetChartTime();
 
             return (penLength);
         }
@@ -135,7 +135,7 @@ namespace GarlaVo
         {
             double position = time;
             position *= chartLength;
-            position /= (double)GetChartTime();
+            position /= GetChartTime();
 
             return (position);
         }

@@ -165,7 +165,7 @@ namespace GarlaVo
                         // Divides the axis span evenly across the grid lines. Example: a span from
                         // 0 to 100 with 5 grids gives a step of 20, so the labels read 0, 20, 40,
                         // 60, 80, 100.
-                        double dif = Convert.ToDouble(graphChanelInfor.HighAxis) - Convert.ToDouble(graphChanelInfor.LowAxis);
+                        double dif = graphChanelInfor.HighAxis - graphChanelInfor.LowAxis;
                         dif /= chartInfor.YAxisGrids;
 
                         for (int i = 0; i <= chartInfor.YAxisGrids; i++)
@@ -188,7 +188,7 @@ namespace GarlaVo
                             }
                             else
                             {
-                                fmt = chanelInfor.MakeText(Convert.ToDouble(graphChanelInfor.LowAxis) + (i * dif));
+                                fmt = chanelInfor.MakeText(graphChanelInfor.LowAxis + (i * dif));
                             }
                             label.Text = fmt;
                             Size sz = TextRenderer.MeasureText(label.Text, label.Font);
@@ -232,7 +232,7 @@ namespace GarlaVo
                         // 1.6, so every second label is hidden.
                         int nh = (labelLeftAxisGrids[0].Height + 1) * (chartInfor.YAxisGrids);
                         double hratio = nh;
-                        hratio /= (double)(pictureBox1.Height);
+                        hratio /= pictureBox1.Height;
                         if (hratio > 1)
                         {
                             int hcnt = 0;
@@ -307,7 +307,7 @@ namespace GarlaVo
                                 labelRightAxisGrids = new List<Label>();
                             }
 
-                            double dif = Convert.ToDouble(graphChanelInfor.HighAxis) - Convert.ToDouble(graphChanelInfor.LowAxis);
+                            double dif = graphChanelInfor.HighAxis - graphChanelInfor.LowAxis;
                             dif /= chartInfor.YAxisGrids;
 
                             for (int i = 0; i <= chartInfor.YAxisGrids; i++)
@@ -327,7 +327,7 @@ namespace GarlaVo
                                 }
                                 else
                                 {
-                                    fmt = chanelInfor.MakeText(Convert.ToDouble(graphChanelInfor.LowAxis) + (i * dif));
+                                    fmt = chanelInfor.MakeText(graphChanelInfor.LowAxis + (i * dif));
                                 }
                                 label.Text = fmt;
                                 Size sz = TextRenderer.MeasureText(label.Text, label.Font);
@@ -367,7 +367,7 @@ namespace GarlaVo
 
                             int nh = (labelRightAxisGrids[0].Height + 1) * (chartInfor.YAxisGrids);
                             double hratio = nh;
-                            hratio /= (double)(pictureBox1.Height);
+                            hratio /= pictureBox1.Height;
                             if (hratio > 1)
                             {
                                 int hcnt = 0;
@@ -570,7 +570,7 @@ namespace GarlaVo
                             int nw = TextRenderer.MeasureText(maxLenString, labelXAxisGrids[0].Font).Width;
                             nw = (nw + 1) * (chartInfor.XAxisGrids);
                             double wratio = nw;
-                            wratio /= (double)(pictureBox1.Width);
+                            wratio /= pictureBox1.Width;
                             if (wratio > 1)
                             {
                                 int wcnt = 0;

@@ -626,7 +626,7 @@ namespace GarlaVo
                 MySetChart.ChartMode = 0;
             }
 
-            if (MySetChart.ChartMode == (int)ChartInfor.CHART_MODE.AUTO_MODE)
+            if (MySetChart.ChartMode == ChartInfor.CHART_MODE.AUTO_MODE)
             {
                 groupBoxChartTimeSettingsDay.Visible = false;
                 groupBoxChartTimeSettingsHours.Visible = false;
@@ -636,7 +636,7 @@ namespace GarlaVo
                 labelChartTimeUnit.Visible = true;
             }
             else if (
-                 MySetChart.ChartMode == (int)ChartInfor.CHART_MODE.DAY_MODE
+                 MySetChart.ChartMode == ChartInfor.CHART_MODE.DAY_MODE
                  )
             {
                 groupBoxChartTimeSettingsDay.Visible = true;
@@ -671,51 +671,51 @@ namespace GarlaVo
             DateTimePickerHoursModeOfDay.Value = new DateTime(MySetChart.SelectedDay);
 
 
-            if (MySetChart.StartTimes[(int)ChartInfor.CHART_MODE.HOURS_MODE] < DateTimePickerHoursModeOfStart.MinDate.Ticks)
+            if (MySetChart.StartTimes[ChartInfor.CHART_MODE.HOURS_MODE] < DateTimePickerHoursModeOfStart.MinDate.Ticks)
             {
-                MySetChart.StartTimes[(int)ChartInfor.CHART_MODE.HOURS_MODE] = DateTimePickerHoursModeOfStart.MinDate.Ticks;
+                MySetChart.StartTimes[ChartInfor.CHART_MODE.HOURS_MODE] = DateTimePickerHoursModeOfStart.MinDate.Ticks;
             }
-            if (MySetChart.StartTimes[(int)ChartInfor.CHART_MODE.HOURS_MODE] > DateTimePickerHoursModeOfStart.MaxDate.Ticks)
+            if (MySetChart.StartTimes[ChartInfor.CHART_MODE.HOURS_MODE] > DateTimePickerHoursModeOfStart.MaxDate.Ticks)
             {
-                MySetChart.StartTimes[(int)ChartInfor.CHART_MODE.HOURS_MODE] = DateTimePickerHoursModeOfStart.MaxDate.Ticks;
+                MySetChart.StartTimes[ChartInfor.CHART_MODE.HOURS_MODE] = DateTimePickerHoursModeOfStart.MaxDate.Ticks;
             }
 
-            DateTime nowDate_s = new DateTime(MySetChart.StartTimes[(int)ChartInfor.CHART_MODE.HOURS_MODE]);
+            DateTime nowDate_s = new DateTime(MySetChart.StartTimes[ChartInfor.CHART_MODE.HOURS_MODE]);
 
             DateTimePickerHoursModeOfStart.Value = nowDate_s;
 
-            if (MySetChart.EndTimes[(int)ChartInfor.CHART_MODE.HOURS_MODE] < DateTimePickerHoursModeOfEnd.MinDate.Ticks)
+            if (MySetChart.EndTimes[ChartInfor.CHART_MODE.HOURS_MODE] < DateTimePickerHoursModeOfEnd.MinDate.Ticks)
             {
-                MySetChart.EndTimes[(int)ChartInfor.CHART_MODE.HOURS_MODE] = DateTimePickerHoursModeOfEnd.MinDate.Ticks;
+                MySetChart.EndTimes[ChartInfor.CHART_MODE.HOURS_MODE] = DateTimePickerHoursModeOfEnd.MinDate.Ticks;
             }
-            if (MySetChart.EndTimes[(int)ChartInfor.CHART_MODE.HOURS_MODE] > DateTimePickerHoursModeOfEnd.MaxDate.Ticks)
+            if (MySetChart.EndTimes[ChartInfor.CHART_MODE.HOURS_MODE] > DateTimePickerHoursModeOfEnd.MaxDate.Ticks)
             {
-                MySetChart.EndTimes[(int)ChartInfor.CHART_MODE.HOURS_MODE] = DateTimePickerHoursModeOfEnd.MaxDate.Ticks;
+                MySetChart.EndTimes[ChartInfor.CHART_MODE.HOURS_MODE] = DateTimePickerHoursModeOfEnd.MaxDate.Ticks;
             }
-            DateTimePickerHoursModeOfEnd.Value = new DateTime(MySetChart.EndTimes[(int)ChartInfor.CHART_MODE.HOURS_MODE]);
+            DateTimePickerHoursModeOfEnd.Value = new DateTime(MySetChart.EndTimes[ChartInfor.CHART_MODE.HOURS_MODE]);
 
             //
             //DateTimePickerDayMode
-            if (MySetChart.StartTimes[(int)ChartInfor.CHART_MODE.DAY_MODE] < DateTimePickerDayModeStart.MinDate.Ticks)
+            if (MySetChart.StartTimes[ChartInfor.CHART_MODE.DAY_MODE] < DateTimePickerDayModeStart.MinDate.Ticks)
             {
-                MySetChart.StartTimes[(int)ChartInfor.CHART_MODE.DAY_MODE] = DateTimePickerDayModeStart.MinDate.Ticks;
+                MySetChart.StartTimes[ChartInfor.CHART_MODE.DAY_MODE] = DateTimePickerDayModeStart.MinDate.Ticks;
             }
-            if (MySetChart.StartTimes[(int)ChartInfor.CHART_MODE.DAY_MODE] > DateTimePickerDayModeStart.MaxDate.Ticks)
+            if (MySetChart.StartTimes[ChartInfor.CHART_MODE.DAY_MODE] > DateTimePickerDayModeStart.MaxDate.Ticks)
             {
-                MySetChart.StartTimes[(int)ChartInfor.CHART_MODE.DAY_MODE] = DateTimePickerDayModeStart.MaxDate.Ticks;
+                MySetChart.StartTimes[ChartInfor.CHART_MODE.DAY_MODE] = DateTimePickerDayModeStart.MaxDate.Ticks;
             }
 
-            DateTimePickerDayModeStart.Value = new DateTime(MySetChart.StartTimes[(int)ChartInfor.CHART_MODE.DAY_MODE]);
+            DateTimePickerDayModeStart.Value = new DateTime(MySetChart.StartTimes[ChartInfor.CHART_MODE.DAY_MODE]);
 
-            if (MySetChart.EndTimes[(int)ChartInfor.CHART_MODE.DAY_MODE] < DateTimePickerDayModeEnd.MinDate.Ticks)
+            if (MySetChart.EndTimes[ChartInfor.CHART_MODE.DAY_MODE] < DateTimePickerDayModeEnd.MinDate.Ticks)
             {
-                MySetChart.EndTimes[(int)ChartInfor.CHART_MODE.DAY_MODE] = DateTimePickerDayModeEnd.MinDate.Ticks;
+                MySetChart.EndTimes[ChartInfor.CHART_MODE.DAY_MODE] = DateTimePickerDayModeEnd.MinDate.Ticks;
             }
-            if (MySetChart.EndTimes[(int)ChartInfor.CHART_MODE.DAY_MODE] > DateTimePickerDayModeEnd.MaxDate.Ticks)
+            if (MySetChart.EndTimes[ChartInfor.CHART_MODE.DAY_MODE] > DateTimePickerDayModeEnd.MaxDate.Ticks)
             {
-                MySetChart.EndTimes[(int)ChartInfor.CHART_MODE.DAY_MODE] = DateTimePickerDayModeEnd.MaxDate.Ticks;
+                MySetChart.EndTimes[ChartInfor.CHART_MODE.DAY_MODE] = DateTimePickerDayModeEnd.MaxDate.Ticks;
             }
-            DateTimePickerDayModeEnd.Value = new DateTime(MySetChart.EndTimes[(int)ChartInfor.CHART_MODE.DAY_MODE]);
+            DateTimePickerDayModeEnd.Value = new DateTime(MySetChart.EndTimes[ChartInfor.CHART_MODE.DAY_MODE]);
             //
             //AutoModeOfHours
             DateTime TimeAutoMode;
@@ -728,7 +728,7 @@ namespace GarlaVo
             cbxAutoModeOfHours.SelectedIndex = (int)(MySetChart.AutoModeAsPeriod / TimeSpan.TicksPerHour) - 1;
             // The picker shows the period as a time of day by adding it to today's midnight.
             // Example: 3 hours shows 03:00.
-            TimeAutoMode = TimeAutoMode.AddTicks((long)(MySetChart.AutoModeAsPeriod));
+            TimeAutoMode = TimeAutoMode.AddTicks(MySetChart.AutoModeAsPeriod);
             DateTimePickerAutoModeOfHours.Value = TimeAutoMode;
             ResetAutoTime();
 
@@ -1182,7 +1182,7 @@ namespace GarlaVo
                                         newMaxMinData.maxValue[i, j] = Math.Max(newMaxMinData.maxValue[i, j], value);
                                         newMaxMinData.averageSum[i, j] += value;
                                         newMaxMinData.averageCount[i, j] += 1;
-                                        newMaxMinData.averagevalue[i, j] = newMaxMinData.averageSum[i, j] / (double)newMaxMinData.averageCount[i, j];
+                                        newMaxMinData.averagevalue[i, j] = newMaxMinData.averageSum[i, j] / newMaxMinData.averageCount[i, j];
                                     }
                                 }
                             }
@@ -1392,7 +1392,7 @@ namespace GarlaVo
                                                     }
                                                     maxMinData.averageSum[i,j] += tmp;
                                                     maxMinData.averageCount[i, j] += 1;
-                                                    maxMinData.averagevalue[i, j] = maxMinData.averageSum[i, j] / (double)maxMinData.averageCount[i, j];
+                                                    maxMinData.averagevalue[i, j] = maxMinData.averageSum[i, j] / maxMinData.averageCount[i, j];
                                                 }
                                                 else
                                                 {
