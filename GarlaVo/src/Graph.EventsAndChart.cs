@@ -424,12 +424,12 @@ namespace GarlaVo
                             long startLong = chartInfor.GetStartDate().Ticks, endLong = chartInfor.GetEndDate().Ticks;
                             dif = endLong - startLong;
 
-                            if (chartInfor.ChartMode == 2)
+                            if (chartInfor.ChartMode == ChartInfor.CHART_MODE.DAY_MODE)
                             {
                                 labelXAxisUnit.Text = Properties.Resources.uiTxtLabelDay;
                                 labelHoursModeOfDay.Text = "";
                             }
-                            else if (chartInfor.ChartMode == 0)
+                            else if (chartInfor.ChartMode == ChartInfor.CHART_MODE.AUTO_MODE)
                             {
                                 labelXAxisUnit.Text = Properties.Resources.uiTxtLabelHours;
                                 labelHoursModeOfDay.Text = "";
@@ -493,13 +493,12 @@ namespace GarlaVo
                                     dt = new DateTime(startLong + (long)(i * dif));
                                 }
 
-                                if (chartInfor.ChartMode == 2)
+                                if (chartInfor.ChartMode == ChartInfor.CHART_MODE.DAY_MODE)
                                 {//GraphMode==log30d
-                                    // 24 * 3600 * 10000000 is the number of DateTime ticks in one
-                                    // day. When the whole span is exactly one day per grid, each
+                                    // When the whole span is exactly one day per grid, each
                                     // label shows only the day number. Otherwise each label shows
                                     // the time with the day on a second line.
-                                    long numberOfDays = (endLong - startLong) / (24 * 3600 * 10000000L);
+                                    long numberOfDays = (endLong - startLong) / TimeSpan.TicksPerDay;
                                     if (numberOfDays == chartInfor.XAxisGrids)
                                     {
                                         label.Text = dt.Day.ToString();
@@ -530,7 +529,7 @@ namespace GarlaVo
                                     }
 
                                 }
-                                else if (chartInfor.ChartMode == 0)
+                                else if (chartInfor.ChartMode == ChartInfor.CHART_MODE.AUTO_MODE)
                                 {//GraphMode==Kankaku
                                     label.Text = MakeShortTimeAsString(dt);
                                     if (maxLenString.Length < label.Text.Length)

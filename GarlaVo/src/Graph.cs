@@ -580,7 +580,7 @@ namespace GarlaVo
                 }
                 // When a disabled mode is the one saved, ChartMode moves to the next mode and index
                 // with it. A disabled date mode wraps round to 0.
-                if (MySetChart.ChartMode == 0)
+                if (MySetChart.ChartMode == ChartInfor.CHART_MODE.AUTO_MODE)
                 { MySetChart.ChartMode += 1; index++; }
             }
             else
@@ -589,11 +589,11 @@ namespace GarlaVo
             }
             if (DisableHoursMode == true)
             {
-                if (MySetChart.ChartMode >= 1)
+                if (MySetChart.ChartMode >= ChartInfor.CHART_MODE.HOURS_MODE)
                 {
                     index--;
                 }
-                if (MySetChart.ChartMode == 1)
+                if (MySetChart.ChartMode == ChartInfor.CHART_MODE.HOURS_MODE)
                 { MySetChart.ChartMode += 1; index++; }
             }
             else
@@ -606,8 +606,8 @@ namespace GarlaVo
                 {
                     index--;
                 }
-                if (MySetChart.ChartMode == 2)
-                { MySetChart.ChartMode = 0; index = 0; }
+                if (MySetChart.ChartMode == ChartInfor.CHART_MODE.DAY_MODE)
+                { MySetChart.ChartMode = ChartInfor.CHART_MODE.AUTO_MODE; index = 0; }
             }
             else
             {
@@ -623,7 +623,7 @@ namespace GarlaVo
                 // An index that is still out of range falls back to the first item, and the saved
                 // mode is set to 0 to match.
                 comboBoxChartMode.SelectedIndex = 0;
-                MySetChart.ChartMode = 0;
+                MySetChart.ChartMode = ChartInfor.CHART_MODE.AUTO_MODE;
             }
 
             if (MySetChart.ChartMode == ChartInfor.CHART_MODE.AUTO_MODE)
