@@ -111,8 +111,7 @@ namespace GarlaVo
             // Integer division gives the number of whole samples that fit in the span. For
             // example, a 24 h span with a 60 s sample gives 86400 / 60 = 1440. A zero span throws
             // DivideByZeroException.
-            long penCount = GetChartTime() / (TimeSpan.TicksPerSecond * GetSampleTime());
-            return (penCount);
+            return (GetChartTime() / (TimeSpan.TicksPerSecond * GetSampleTime()));
         }
 
         /// <summary>
@@ -146,9 +145,7 @@ namespace GarlaVo
         /// <returns></returns>
         public long GetChartTime()
         {
-            DateTime end = GetEndDate();
-            
-            return (end.Ticks - GetStartDate().Ticks);
+            return (GetEndDate().Ticks - GetStartDate().Ticks);
         }
 
         public int GetChartTimeAsDays()

@@ -372,9 +372,8 @@ namespace GarlaVo
             }
             return ret;
         }
-        private bool UpdateDataToDgv(GraphChanelInfor graphChanelInfor ,int chanelIndex)
+        private bool UpdateDataToDgv(GraphChanelInfor graphChanelInfor ,int index)
         {
-            int index = chanelIndex;
             bool ret = true;
             flgDgvUpdating = true;
 
@@ -680,9 +679,7 @@ namespace GarlaVo
                 MySetChart.StartTimes[ChartInfor.CHART_MODE.HOURS_MODE] = DateTimePickerHoursModeOfStart.MaxDate.Ticks;
             }
 
-            DateTime nowDate_s = new DateTime(MySetChart.StartTimes[ChartInfor.CHART_MODE.HOURS_MODE]);
-
-            DateTimePickerHoursModeOfStart.Value = nowDate_s;
+            DateTimePickerHoursModeOfStart.Value = new DateTime(MySetChart.StartTimes[ChartInfor.CHART_MODE.HOURS_MODE]);
 
             if (MySetChart.EndTimes[ChartInfor.CHART_MODE.HOURS_MODE] < DateTimePickerHoursModeOfEnd.MinDate.Ticks)
             {
@@ -720,7 +717,7 @@ namespace GarlaVo
             //AutoModeOfHours
             DateTime TimeAutoMode;
             DateTime nowTime = DateTime.Now;
-            TimeAutoMode = new DateTime(nowTime.Year, DateTime.Now.Month, DateTime.Now.Day);
+            TimeAutoMode = new DateTime(nowTime.Year, nowTime.Month, nowTime.Day);
 
             // The auto period is stored in ticks, and the list starts at 1 hour. Example: a 3-hour
             // period selects index 2. A period under one hour gives -1, which clears the
@@ -792,9 +789,9 @@ namespace GarlaVo
             comboBoxXaxisGrids.Items.Clear();
             // Offers 1 to XAxisMaxGrids. A value not in the list, or a maximum under 1, leaves
             // nothing to select and makes Items[0] throw.
-            for (int i = MySetChart.XAxisMaxGrids, j = 1; j <= i; j++)
+            for (int i = 1; i <= MySetChart.XAxisMaxGrids; i++)
             {
-                comboBoxXaxisGrids.Items.Add(j);
+                comboBoxXaxisGrids.Items.Add(i);
             }
             if (comboBoxXaxisGrids.Items.Contains(MySetChart.XAxisGrids) == true)
             {
@@ -960,8 +957,7 @@ namespace GarlaVo
                 if (_bLogErrorFlag == false)
                 {
                     _bLogErrorFlag = true;
-                    string message = ex.Message;
-                    MessageBox.Show(message);
+                    MessageBox.Show(ex.Message);
                 }
             }
         }

@@ -79,8 +79,7 @@ namespace GarlaVo
             }
             catch (Exception objEx)
             {
-                String ErrMsg = objEx.Message;
-                MessageBox.Show(ErrMsg, MethodBase.GetCurrentMethod().Name);
+                MessageBox.Show(objEx.Message, MethodBase.GetCurrentMethod().Name);
             }
         }
 
@@ -125,8 +124,7 @@ namespace GarlaVo
             }
             catch (Exception objEx)
             {
-                String ErrMsg = objEx.Message;
-                MessageBox.Show(ErrMsg + fileName , MethodBase.GetCurrentMethod().Name);
+                MessageBox.Show(objEx.Message + fileName , MethodBase.GetCurrentMethod().Name);
             }
             return (false);
         }
