@@ -1201,7 +1201,7 @@ namespace GarlaVo
             flgRightAxisLabelUpdate = true;
             flgXAxisLabelUpdate = true;
             flgChartReLoad = true;
-            ResizeGgvColumns();
+            ResizeDgvColumns();
         }
         #endregion Events
 

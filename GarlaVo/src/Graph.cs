@@ -157,8 +157,8 @@ namespace GarlaVo
             DataGridView1.Columns[12].HeaderText = Properties.Resources.uiTxtDgvUnit;
         }
         #endregion
-        #region ResizeGgvColumns
-        private void ResizeGgvColumns()
+        #region ResizeDgvColumns
+        private void ResizeDgvColumns()
         {
             try
             {
@@ -1478,7 +1478,7 @@ namespace GarlaVo
             }
             DataGridView1.Columns[4].Visible = DisplayChannelTextbox;
             UpdateDataToDgv();
-            ResizeGgvColumns();
+            ResizeDgvColumns();
 
             InitializeUIasChartTimeSettings();
             InitializeUIasChartSettings();
@@ -1611,7 +1611,7 @@ namespace GarlaVo
 
         #endregion
 
-        #region loglnternal
+        #region logInternal
         /// <summary>
         /// Builds the day's log path as
         /// &lt;folder&gt;\Logging\&lt;year&gt;\&lt;month&gt;\&lt;year&gt;_&lt;month&gt;_&lt;day&gt;.csv,
