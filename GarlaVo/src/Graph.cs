@@ -385,76 +385,76 @@ namespace GarlaVo
                     DeviceInfor deviceInfor = MyGraphSystemInfor.MySystemParamater.DeviceInforList[graphChanelInfor.DeviceSelected];
 
                     // CheckBox 
-                    DataGridViewCheckBoxCell cell1 = (DataGridViewCheckBoxCell)DataGridView1[0, index];
-                    cell1.Value = graphChanelInfor.DisplayEnable;
+                    DataGridViewCheckBoxCell displayCell = (DataGridViewCheckBoxCell)DataGridView1[0, index];
+                    displayCell.Value = graphChanelInfor.DisplayEnable;
 
                     // PanelColor
-                    DataGridViewTextBoxCell cell2 = (DataGridViewTextBoxCell)DataGridView1[1, index];
-                    cell2.Style.BackColor = graphChanelInfor.GetRBGColor();
-                    cell2.Style.SelectionBackColor = cell2.Style.BackColor;
+                    DataGridViewTextBoxCell colorCell = (DataGridViewTextBoxCell)DataGridView1[1, index];
+                    colorCell.Style.BackColor = graphChanelInfor.GetRBGColor();
+                    colorCell.Style.SelectionBackColor = colorCell.Style.BackColor;
 
                     //DeviceName
-                    DataGridViewComboBoxCell cell3 = (DataGridViewComboBoxCell)DataGridView1[2, index];
-                    cell3.Value = null;
-                    cell3.Items.Clear();
-                    cell3.FlatStyle = FlatStyle.System;
+                    DataGridViewComboBoxCell deviceCell = (DataGridViewComboBoxCell)DataGridView1[2, index];
+                    deviceCell.Value = null;
+                    deviceCell.Items.Clear();
+                    deviceCell.FlatStyle = FlatStyle.System;
                     foreach (var c in MyGraphSystemInfor.MySystemParamater.DeviceInforList)
                     {
                         // 上限を超えたらAddしない 
-                        if (cell3.Items.Count >= MyGraphSystemInfor.MySystemParamater.DeviceConnect)
+                        if (deviceCell.Items.Count >= MyGraphSystemInfor.MySystemParamater.DeviceConnect)
                         {
                             break;
                         }
                         if (c.Visible == true)  // 非表示は除く 
                         {
-                            cell3.Items.Add(c.MyDeviceNameInfor);
+                            deviceCell.Items.Add(c.MyDeviceNameInfor);
                         }
                     }
                     // The items are DeviceNameInfor objects: the cell shows their Name and stores
                     // the object itself through Self.
-                    cell3.DisplayMember = "Name";
-                    cell3.ValueMember = "Self";
-                    cell3.Sorted = false; // 見つからないときのため(ソートは無いと思います)
+                    deviceCell.DisplayMember = "Name";
+                    deviceCell.ValueMember = "Self";
+                    deviceCell.Sorted = false; // 見つからないときのため(ソートは無いと思います)
 
-                    if (cell3.Items.IndexOf(MyGraphSystemInfor.MySystemParamater.DeviceInforList[graphChanelInfor.DeviceSelected].MyDeviceNameInfor) >= 0)
+                    if (deviceCell.Items.IndexOf(MyGraphSystemInfor.MySystemParamater.DeviceInforList[graphChanelInfor.DeviceSelected].MyDeviceNameInfor) >= 0)
                     {
-                        cell3.Value = MyGraphSystemInfor.MySystemParamater.DeviceInforList[graphChanelInfor.DeviceSelected].MyDeviceNameInfor;
+                        deviceCell.Value = MyGraphSystemInfor.MySystemParamater.DeviceInforList[graphChanelInfor.DeviceSelected].MyDeviceNameInfor;
                     }
                     else  // 見つからないときは、先頭のItemに変更する
                     {
                         // When the saved device is hidden or past the cap, the first listed device
                         // replaces it and DeviceSelected is written back. Redrawing the grid can
                         // therefore change the settings.
-                        if (cell3.Items.Count > 0)
+                        if (deviceCell.Items.Count > 0)
                         {
-                            DeviceInfor.DeviceNameInfor c = cell3.Items[0] as DeviceInfor.DeviceNameInfor;
-                            cell3.Value = c;
+                            DeviceInfor.DeviceNameInfor c = deviceCell.Items[0] as DeviceInfor.DeviceNameInfor;
+                            deviceCell.Value = c;
                             graphChanelInfor.DeviceSelected = c.Index;
                             deviceInfor = MyGraphSystemInfor.MySystemParamater.DeviceInforList[c.Index];
                         }
                     }
 
                     //Chanel DataGridViewComboBoxCell
-                    DataGridViewComboBoxCell cell4 = (DataGridViewComboBoxCell)DataGridView1[3, index];
-                    cell4.Value = null;
-                    cell4.Items.Clear();
+                    DataGridViewComboBoxCell chanelCell = (DataGridViewComboBoxCell)DataGridView1[3, index];
+                    chanelCell.Value = null;
+                    chanelCell.Items.Clear();
                     foreach (var c in deviceInfor.ChanelNameDispList())
                     {
-                        cell4.Items.Add(c);
+                        chanelCell.Items.Add(c);
                     }
-                    if (cell4.Items.Count > 0)
+                    if (chanelCell.Items.Count > 0)
                     {
                         List<string> ChanelNameList = deviceInfor.ChanelNameList();
                         // A saved index outside the device's channels falls back to the first listed name.
                         string selected_CH = (graphChanelInfor.ChanelSelected >= 0 && graphChanelInfor.ChanelSelected < ChanelNameList.Count) ? ChanelNameList[graphChanelInfor.ChanelSelected] : null;
-                        if (cell4.Items.IndexOf(selected_CH) >= 0)//element検索
+                        if (chanelCell.Items.IndexOf(selected_CH) >= 0)//element検索
                         {
-                            cell4.Value = selected_CH;
+                            chanelCell.Value = selected_CH;
                         }
                         else
                         {
-                            cell4.Value = cell4.Items[0];
-                            selected_CH = cell4.Value as string;
+                            chanelCell.Value = chanelCell.Items[0];
+                            selected_CH = chanelCell.Value as string;
                             // The channel falls back to the first listed name. IndexOf gives -1
                             // when the display list and the name list differ, and the range check
                             // below then skips the axis and unit cells.
@@ -1364,9 +1364,9 @@ namespace GarlaVo
                                         string valStr = chanel.GetValueToString();
                                         chanel.SettValueSampling(valStr);
                                         texts.Append(valStr);
-                                        double tmp;
+                                        double value;
                                         // 表示エリア内の現在時間かどうか
-                                        if (MyGraphSystemInfor.MySystemParamater.MyChartInfor.NowIsInChartTime(nowDate) == true && Double.TryParse(valStr, out tmp))
+                                        if (MyGraphSystemInfor.MySystemParamater.MyChartInfor.NowIsInChartTime(nowDate) == true && Double.TryParse(valStr, out value))
                                         {
                                             // Statistics are skipped entirely until the valueAxist
                                             // array has been created.
@@ -1378,25 +1378,25 @@ namespace GarlaVo
                                                 // count 3 and average 3.333…
                                                 if (maxMinData.valueAxist[i, j] == true)
                                                 {
-                                                    if (maxMinData.minValue[i, j] > tmp)
+                                                    if (maxMinData.minValue[i, j] > value)
                                                     {
-                                                        maxMinData.minValue[i, j] = tmp;
+                                                        maxMinData.minValue[i, j] = value;
                                                     }
-                                                    if (maxMinData.maxValue[i, j] < tmp)
+                                                    if (maxMinData.maxValue[i, j] < value)
                                                     {
-                                                        maxMinData.maxValue[i, j] = tmp;
+                                                        maxMinData.maxValue[i, j] = value;
                                                     }
-                                                    maxMinData.averageSum[i,j] += tmp;
+                                                    maxMinData.averageSum[i,j] += value;
                                                     maxMinData.averageCount[i, j] += 1;
                                                     maxMinData.averagevalue[i, j] = maxMinData.averageSum[i, j] / maxMinData.averageCount[i, j];
                                                 }
                                                 else
                                                 {
-                                                    maxMinData.minValue[i, j] = tmp;
-                                                    maxMinData.maxValue[i, j] = tmp;
-                                                    maxMinData.averageSum[i, j] = tmp;
+                                                    maxMinData.minValue[i, j] = value;
+                                                    maxMinData.maxValue[i, j] = value;
+                                                    maxMinData.averageSum[i, j] = value;
                                                     maxMinData.averageCount[i, j] = 1;
-                                                    maxMinData.averagevalue[i, j] = tmp;
+                                                    maxMinData.averagevalue[i, j] = value;
                                                     maxMinData.valueAxist[i, j] = true;
                                                 }
                                             }
