@@ -475,16 +475,16 @@ namespace GarlaVo
 
                         ChanelInfor NowChanelInfor = deviceInfor.ChanelInforList[graphChanelInfor.ChanelSelected];
                         // LowAxis
-                        DataGridView1[5, index].Value = NowChanelInfor.MakeText(graphChanelInfor.LowAxis);
+                        DataGridView1[(int)GraphConfig.CellName.colLowaxis, index].Value = NowChanelInfor.MakeText(graphChanelInfor.LowAxis);
                         // HighAxis
-                        DataGridView1[6, index].Value = NowChanelInfor.MakeText(graphChanelInfor.HighAxis);
+                        DataGridView1[(int)GraphConfig.CellName.colHighaxis, index].Value = NowChanelInfor.MakeText(graphChanelInfor.HighAxis);
                         // Latest : Max : Min : Average
-                        DataGridView1[7, index].Value = "";
-                        DataGridView1[8, index].Value = "";
-                        DataGridView1[9, index].Value = "";
-                        DataGridView1[10, index].Value = "";
+                        DataGridView1[(int)GraphConfig.CellName.colValue, index].Value = "";
+                        DataGridView1[(int)GraphConfig.CellName.colMaxCell, index].Value = "";
+                        DataGridView1[(int)GraphConfig.CellName.colMinCell, index].Value = "";
+                        DataGridView1[(int)GraphConfig.CellName.colAverage, index].Value = "";
                         // Unit
-                        DataGridView1[12, index].Value = NowChanelInfor.Unit;
+                        DataGridView1[(int)GraphConfig.CellName.colUnit, index].Value = NowChanelInfor.Unit;
                     }
 
                 }
