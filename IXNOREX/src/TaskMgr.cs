@@ -1814,7 +1814,7 @@ namespace IXNOREX
                         dlg.AllowSomePages = false;
                         dlg.AllowSelection = false;
                         dlg.PrinterSettings.MinimumPage = 1;
-                        dlg.PrinterSettings.MaximumPage = 1;
+                        dlg.PrinterSettings.MaximumPage = MAX_PAGE_COUNT;
                         dlg.PrinterSettings.FromPage = 1;
                         dlg.PrinterSettings.ToPage = 1;
 
@@ -2140,7 +2140,7 @@ namespace IXNOREX
             }
 
             long lRangeType = RollRight(Com_Sbt[nCom] & 0x1F00, 8);
-            if (lRangeType == 0 && (Com_Sbt[nCom] & 0x2000) == 0x2000)
+            if (lRangeType == 0 && (Com_Sbt[nCom] & BIT.B13) == BIT.B13)
             {
                 //時間表示（分：秒）
                 if (sValue < 0)
@@ -2642,11 +2642,11 @@ namespace IXNOREX
                     }
                     break;
                 case 25:
-                    if (nCHNo == 2 || nCHNo == 4)
+                    if (nCHNo == CH2No || nCHNo == CH4No)
                     {
                         fUpper = 1000f;
                     }
-                    else if (nCHNo == 1 || nCHNo == 3)
+                    else if (nCHNo == CH1No || nCHNo == CH3No)
                     {
                         //対になるCHの出力種類で判定
                         if (OutPutTypeFlag[nCHNo] >= 4 && OutPutTypeFlag[nCHNo] <= 9)
@@ -2662,7 +2662,7 @@ namespace IXNOREX
                     break;
                 case 26:
                     fUpper = DataRD[Common.GetDicKey(0x004F, nCHNo, 1)];
-                    if ((nCHNo == 1 || nCHNo == 3) && OutPutTypeFlag[nCHNo] >= 4 && OutPutTypeFlag[nCHNo] <= 9)
+                    if ((nCHNo == CH1No || nCHNo == CH3No) && OutPutTypeFlag[nCHNo] >= 4 && OutPutTypeFlag[nCHNo] <= 9)
                     {
                         fLower = -50f;
                     }
@@ -2766,7 +2766,7 @@ namespace IXNOREX
             GarlaVo.TenKey.Tenkey.SettingEventHandler handler = new GarlaVo.TenKey.Tenkey.SettingEventHandler(tenkey_SettingChanged);
             GarlaVo.TenKey.TenKeyDataInfor dataInfor = new GarlaVo.TenKey.TenKeyDataInfor();
             dataInfor.Title = Resources.SettingDisp_000_formSettingDisp;
-            dataInfor.DispMpde = (GarlaVo.TenKey.EDispMode)1;
+            dataInfor.DispMpde = GarlaVo.TenKey.EDispMode.Integer;
             dataInfor.DecimalPoint = 0;
 
             string KeyHigh = Common.GetDicKey(nCom, CHNo, 1);
