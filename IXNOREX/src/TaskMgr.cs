@@ -49,7 +49,7 @@ namespace IXNOREX
         public bool ComPortHandle;
         /* Conection */
 
-        public short SelectedNodeNo = (short)0;
+        public short SelectedNodeNo = 0;
         public STDComm QDMCom;
         public bool UploadComunicationError = false;
         public bool DownloadloadComunicationError = false;
@@ -579,7 +579,7 @@ namespace IXNOREX
 
             for (int icount = 1; icount < 17; icount++)
             {
-                foreach (ComRWInf comInf in lstReadItems.ToList())
+                foreach (ComRWInf comInf in lstReadItems)
                 {
                     for (int i = 0; i < comInf.DataNo; i++)
                     {
@@ -651,10 +651,9 @@ namespace IXNOREX
         {
             try
             {
-                string DatPath1 = DatPath;
-                if (!Directory.Exists(DatPath1))
+                if (!Directory.Exists(DatPath))
                 {
-                    Directory.CreateDirectory(DatPath1);
+                    Directory.CreateDirectory(DatPath);
                 }
 
                 //パス指定してdataファイルを開く
@@ -676,10 +675,9 @@ namespace IXNOREX
         {
             try
             {
-                string VersionDatPath1 = VersionDatPath;
-                if (!Directory.Exists(VersionDatPath1))
+                if (!Directory.Exists(VersionDatPath))
                 {
-                    Directory.CreateDirectory(VersionDatPath1);
+                    Directory.CreateDirectory(VersionDatPath);
                 }
 
                 //パス指定してdataファイルを開く
@@ -819,7 +817,7 @@ namespace IXNOREX
             _threadRead.LoadingDisp = bReadDisp;
             _threadRead.SetParameter(RunnEqNoArr, lstReadItems, ReloadAfterWriteFlg);
             _threadRead.OnComplete += new EventHandler(_threadRead_OnComplete);
-            foreach (short dNo in RunnEqNoArr.ToList())
+            foreach (short dNo in RunnEqNoArr)
             {
                 ComunicationError[dNo] = false;
             }
@@ -2202,8 +2200,7 @@ namespace IXNOREX
                 return " ";
             }
             short sValue = DataRD[Key];
-            string szHex = API.ShortToHex(sValue, 4);
-            return szHex;
+            return API.ShortToHex(sValue, 4);
         }
 
         /// <summary>
@@ -2957,7 +2954,7 @@ namespace IXNOREX
         {
             string[] szPort = SerialPort.GetPortNames();           //＋＋COMポートの存在チェック 
 
-            foreach (string port in szPort.ToList())
+            foreach (string port in szPort)
             {
                 if (szSetPort == port)
                 {
@@ -3000,7 +2997,7 @@ namespace IXNOREX
                 {
                     sTemp = "";
                     char[] chars = szRecv.ToCharArray();
-                    foreach (char c in chars.ToList())
+                    foreach (char c in chars)
                     {
                         int intValue = Convert.ToInt32(c);
                         sTemp += String.Format("{0:X2}", intValue);
@@ -3994,9 +3991,9 @@ namespace IXNOREX
             lstLines.Add(sbLine.ToString());
 
             List<ComRWInf> lstReadItems = GetItemList(EListType._OnlineRD);
-            foreach (int nEqNo in lstEqNo.ToList())
+            foreach (int nEqNo in lstEqNo)
             {
-                foreach (ComRWInf comInf in lstReadItems.ToList())
+                foreach (ComRWInf comInf in lstReadItems)
                 {
                     for (ushort i = 0; i < comInf.DataNo; i++)
                     {
