@@ -516,15 +516,15 @@ namespace IXNOREX
                     parser.Delimiters = new string[] { "," };
                     while (!parser.EndOfData)
                     {
-                        string[] lines = parser.ReadFields();
-                        Com_Mno[id] = lines[0];
-                        Com_Kmk[id] = lines[1];
-                        Com_Sbt[id] = API.ConvHexToInt(lines[2]);
-                        Com_Tbt[id] = API.ConvHexToInt(lines[3]);
-                        Com_Min[id] = Int16.Parse(lines[4]);
-                        Com_Max[id] = UInt16.Parse(lines[5]);
-                        Com_Skc[id] = Int16.Parse(lines[6]);
-                        Com_Wrn[id] = Int16.Parse(lines[7]);
+                        string[] fields = parser.ReadFields();
+                        Com_Mno[id] = fields[0];
+                        Com_Kmk[id] = fields[1];
+                        Com_Sbt[id] = API.ConvHexToInt(fields[2]);
+                        Com_Tbt[id] = API.ConvHexToInt(fields[3]);
+                        Com_Min[id] = Int16.Parse(fields[4]);
+                        Com_Max[id] = UInt16.Parse(fields[5]);
+                        Com_Skc[id] = Int16.Parse(fields[6]);
+                        Com_Wrn[id] = Int16.Parse(fields[7]);
                         id++;
                     }
                 }
@@ -547,12 +547,12 @@ namespace IXNOREX
                     parser1.Delimiters = new string[] { "," };
                     while (!parser1.EndOfData)
                     {
-                        string[] lines = parser1.ReadFields();
+                        string[] fields = parser1.ReadFields();
                         if (id1 == 0)
                         {
-                            NewVersionStr = lines[0];
-                            UpdateVerNoStr = lines[1];
-                            UpdateVerHexFile = lines[2];
+                            NewVersionStr = fields[0];
+                            UpdateVerNoStr = fields[1];
+                            UpdateVerHexFile = fields[2];
                         }
                         id1++;
                     }
@@ -608,8 +608,8 @@ namespace IXNOREX
             //データファイルのパスを取得
             string Verstr = ("V" + "101");
 
-            string CommonAppDataPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            string ApplicationAppDataPath = Path.Combine(CommonAppDataPath, "TALVILIO LORBEVIO");
+            string AppDataPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string ApplicationAppDataPath = Path.Combine(AppDataPath, "TALVILIO LORBEVIO");
             DatPath = Path.Combine(ApplicationAppDataPath, "TELRELOR-QDM101M_" + Verstr);
             DatFilePath = Path.Combine(DatPath, "DadrQDM.dat");
 
@@ -629,8 +629,8 @@ namespace IXNOREX
             //データファイルのパスを取得
             string Verstr = ("V" + "101");
 
-            string CommonAppDataPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            string ApplicationAppDataPath = Path.Combine(CommonAppDataPath, "TALVILIO LORBEVIO");
+            string AppDataPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string ApplicationAppDataPath = Path.Combine(AppDataPath, "TALVILIO LORBEVIO");
             VersionDatPath = Path.Combine(ApplicationAppDataPath, "TELRELOR-QDM101M_" + Verstr);
             VersionDatFilePath = Path.Combine(VersionDatPath, "VersionInforQDM1.dat");
 
@@ -712,19 +712,19 @@ namespace IXNOREX
 
                 if ((UpdateVerNoStr != null) && (UpdateVerHexFile != null))
                 {
-                    string Hexdir1 = Path.Combine(Hexdir, UpdateVerNoStr);
-                    if (!Directory.Exists(Hexdir1))
+                    string VerHexdir = Path.Combine(Hexdir, UpdateVerNoStr);
+                    if (!Directory.Exists(VerHexdir))
                     {
-                        Directory.CreateDirectory(Hexdir1);
+                        Directory.CreateDirectory(VerHexdir);
                     }
 
                     if (UpdateVerHexFile != null)
                     {
-                        string workPath1 = Path.Combine(Application.StartupPath, "QDM1 Software");
-                        workPath1 = Path.Combine(workPath1, UpdateVerNoStr);
-                        workPath1 = Path.Combine(workPath1, UpdateVerHexFile);               
-                        string Datdir1 = Path.Combine(Hexdir1, UpdateVerHexFile);           
-                        File.Copy(workPath1, Datdir1, true);
+                        string SrcHexFile = Path.Combine(Application.StartupPath, "QDM1 Software");
+                        SrcHexFile = Path.Combine(SrcHexFile, UpdateVerNoStr);
+                        SrcHexFile = Path.Combine(SrcHexFile, UpdateVerHexFile);               
+                        string DestHexFile = Path.Combine(VerHexdir, UpdateVerHexFile);           
+                        File.Copy(SrcHexFile, DestHexFile, true);
                     }
                 }
             }
@@ -2976,9 +2976,9 @@ namespace IXNOREX
         {
             nEqNo = Math.Max(1, nEqNo);
             const string sCheckitem = "01" + "02" + "03" + "11" + "12";
-            String sTemp = null;             //仮設定用
-            String sTemp1 = null;             //機器アドレス
-            String sTemp2 = null;             //機能コード
+            String sRecvHex = null;             //仮設定用
+            String sErrCode = null;             //機器アドレス
+            String sFuncCode = null;             //機能コード
             Ecst bReturn = Ecst._OK;
 
             bReturn = Ecst._OK;
@@ -2995,16 +2995,16 @@ namespace IXNOREX
                 }
                 else
                 {
-                    sTemp = "";
+                    sRecvHex = "";
                     char[] chars = szRecv.ToCharArray();
                     foreach (char c in chars)
                     {
                         int intValue = Convert.ToInt32(c);
-                        sTemp += String.Format("{0:X2}", intValue);
+                        sRecvHex += String.Format("{0:X2}", intValue);
                     }
 
-                    sTemp2 = sTemp.Substring(2, 2);
-                    switch (sTemp2)
+                    sFuncCode = sRecvHex.Substring(2, 2);
+                    switch (sFuncCode)
                     {
                         case "":
                         case " ":
@@ -3022,8 +3022,8 @@ namespace IXNOREX
                         case "83":
                         case "86":
                         case "90":
-                            sTemp1 = sTemp.Substring(4, 2);
-                            switch ((sCheckitem.IndexOf(sTemp1) + 2) / 2)
+                            sErrCode = sRecvHex.Substring(4, 2);
+                            switch ((sCheckitem.IndexOf(sErrCode) + 2) / 2)
                             {
                                 case 1: bReturn = Ecst._NonCmd;                //未定義機能
                                     break;
@@ -3934,7 +3934,7 @@ namespace IXNOREX
         public Ecst DataUpdate_ComErrMk(String szRecv)
         {
             Ecst bReturn = Ecst._OK;
-            string sTemp2;
+            string sRespCode;
 
             if ((szRecv == "") || (szRecv == null))
             {
@@ -3942,8 +3942,8 @@ namespace IXNOREX
             }
             else if (szRecv.Length >= 4)
             {
-                sTemp2 = szRecv.Substring(4, Math.Min(2, szRecv.Length - 4));
-                switch (sTemp2)
+                sRespCode = szRecv.Substring(4, Math.Min(2, szRecv.Length - 4));
+                switch (sRespCode)
                 {
                     case "":
                     case " ":
