@@ -51,9 +51,9 @@ namespace IXNOREX
 					{
 						_task.ReReadQDM1_SpecOrStandard_Flg = true;
 					}
-					string text = string.Format("{0}\n{1}", Resources.msg005, Resources.msg007);
-					string text2 = Resources.msg000;
-					System.Windows.Forms.MessageBox.Show(text, text2, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+					string message = string.Format("{0}\n{1}", Resources.msg005, Resources.msg007);
+					string caption = Resources.msg000;
+					System.Windows.Forms.MessageBox.Show(message, caption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 				}
 				result = true;
 			}
@@ -68,17 +68,16 @@ namespace IXNOREX
 							_task.QDMCom.PortClose();
 							_task.ComPortOpen = false;
 						}
-						bool flag = _task.QDMCom.PortOpen();
-						if (!flag)
+						if (!_task.QDMCom.PortOpen())
 						{
 							_task.ComPortOpen = false;
 							if (_task.OnlineStat == OnlineStatus._Offline)
 							{
 								_task.ReReadQDM1_2or4CH_Flg = true;
 								_task.ReReadQDM1_SpecOrStandard_Flg = true;
-								string text = string.Format("{0}\n{1}", Resources.msg005, Resources.msg007);
-								string text2 = Resources.msg000;
-								System.Windows.Forms.MessageBox.Show(text, text2, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+								string message = string.Format("{0}\n{1}", Resources.msg005, Resources.msg007);
+								string caption = Resources.msg000;
+								System.Windows.Forms.MessageBox.Show(message, caption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 							}
 							result = true;
 						}
@@ -98,9 +97,9 @@ namespace IXNOREX
 						{
 							_task.ReReadQDM1_SpecOrStandard_Flg = true;
 						}
-						string text = string.Format("{0}\n{1}", Resources.msg005, Resources.msg007);
-						string text2 = Resources.msg000;
-						System.Windows.Forms.MessageBox.Show(text, text2, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+						string message = string.Format("{0}\n{1}", Resources.msg005, Resources.msg007);
+						string caption = Resources.msg000;
+						System.Windows.Forms.MessageBox.Show(message, caption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 						result = true;
 					}
 				}
@@ -141,10 +140,10 @@ namespace IXNOREX
 			string result;
 			lock (_lock)
 			{
-				string text = string.Empty;
+				string reply = string.Empty;
 				if (!_task.Live)
 				{
-					result = text;
+					result = reply;
 				}
 				else
 				{
@@ -153,8 +152,7 @@ namespace IXNOREX
 					if (!_task.ComPortOpen)
 					{
 						_task.QDMCom.PortClose();
-						bool flag = _task.QDMCom.PortOpen();
-						if (flag)
+						if (_task.QDMCom.PortOpen())
 						{
 							_task.ComPortOpen = true;
 						}
@@ -171,14 +169,14 @@ namespace IXNOREX
 					_task.QDMCom.EventsCheck = false;
 					try
 					{
-						text = _task.QDMCom.RWcomm(szAddr, szSub, szCmd, szItem, szData, (int)sRtry, szDtnum, szBnum);
+						reply = _task.QDMCom.RWcomm(szAddr, szSub, szCmd, szItem, szData, sRtry, szDtnum, szBnum);
 					}
 					catch (Exception)
 					{
 						CommErrorShow();
 						return string.Empty;
 					}
-					result = text;
+					result = reply;
 				}
 			}
 			return result;
@@ -188,30 +186,30 @@ namespace IXNOREX
 		{
 			string eqAddr = _task.GetEqAddr(nEqNo);
 			eqAddr = eqAddr.ToUpper();
-			string text = string.Empty;
-			string text2 = _task.Com_Kmk[(int)sznCom];
-			text2 = text2.ToUpper();
+			string reply = string.Empty;
+			string sendCommand = _task.Com_Kmk[sznCom];
+			sendCommand = sendCommand.ToUpper();
 			// The item count is sent as four lowercase hex digits, e.g. 10 becomes "000a".
 			string item = string.Format("{0:x4}", szDataNo);
 			try
 			{
-				text = _task.Sendcomm.ReadDT(eqAddr, text2, item, 1);
+				reply = _task.Sendcomm.ReadDT(eqAddr, sendCommand, item, 1);
 			}
 			catch (Exception)
 			{
 				CommErrorShow();
 			}
-			Ecst ecst = _task.ComErrMk(nEqNo, text);
+			Ecst ecst = _task.ComErrMk(nEqNo, reply);
 			if (ecst == Ecst._OK)
 			{
 				// Reply value n is stored under item number sznCom + n, so a block read of
 				// szDataNo values fills consecutive items.
-				for (ushort num = 0; num < szDataNo; num++)
+				for (ushort index = 0; index < szDataNo; index++)
 				{
-					short num2 = (short)API.ConvHexToInt(_task.QDMCom.GetNData(null, (ushort)(num + 1)));
-					ushort sznKmk = (ushort)(sznCom + num);
+					short value = (short)API.ConvHexToInt(_task.QDMCom.GetNData(null, index + 1));
+					ushort sznKmk = (ushort)(sznCom + index);
 					string dicKey = Common.GetDicKey(sznKmk, szhundredsDigit, nEqNo);
-					_task.DataRD[dicKey] = num2;
+					_task.DataRD[dicKey] = value;
 				}
 			}
 			else if (ecst >= Ecst._NonCmd)
@@ -227,19 +225,19 @@ namespace IXNOREX
 		{
 			string eqAddr = _task.GetEqAddr(nEqNo);
 			eqAddr = eqAddr.ToUpper();
-			string text = string.Empty;
-			string text2 = _task.Com_Kmk[(int)sznCom];
-			text2 = _task.Com_Kmk[(int)sznCom];
-			text2 = text2.ToUpper();
+			string reply = string.Empty;
+			string sendCommand = _task.Com_Kmk[sznCom];
+			sendCommand = _task.Com_Kmk[sznCom];
+			sendCommand = sendCommand.ToUpper();
 			string item = string.Format("{0:x4}", szDataNo);
 			item = item.ToUpper();
 			// The byte count is two per value, e.g. 3 values give "06".
-			string text3 = string.Format("{0:x2}", 2 * szDataNo);
-			text3 = text3.ToUpper();
+			string byteNo = string.Format("{0:x2}", 2 * szDataNo);
+			byteNo = byteNo.ToUpper();
 			try
 			{
 				szData = szData.ToUpper();
-				text = _task.Sendcomm.WriteDT(eqAddr, text2, szData, item, text3);
+				reply = _task.Sendcomm.WriteDT(eqAddr, sendCommand, szData, item, byteNo);
 			}
 			catch (Exception)
 			{
@@ -251,27 +249,27 @@ namespace IXNOREX
 				// exchange changed it.
 				_task.QDMCom.TimeOut = _task.OCK.Com.TimeOut;
 			}
-			Ecst ecst = _task.ComErrMk(nEqNo, text);
+			Ecst ecst = _task.ComErrMk(nEqNo, reply);
 			// The written values are read back so DataRD holds what the device actually accepted.
 			if (ecst == Ecst._OK && bReadChk)
 			{
 				try
 				{
-					text = _task.Sendcomm.ReadDT(eqAddr, text2, item, 2);
+					reply = _task.Sendcomm.ReadDT(eqAddr, sendCommand, item, 2);
 				}
 				catch (Exception)
 				{
 					CommErrorShow();
 				}
-				Ecst ecst2 = _task.ComErrMk(nEqNo, text);
+				Ecst ecst2 = _task.ComErrMk(nEqNo, reply);
 				if (ecst2 == Ecst._OK)
 				{
-					for (ushort num = 0; num < szDataNo; num++)
+					for (ushort index = 0; index < szDataNo; index++)
 					{
-						short num2 = (short)API.ConvHexToInt(_task.QDMCom.GetNData(null, (ushort)(num + 1)));
-						ushort sznKmk = (ushort)(sznCom + num);
+						short value = (short)API.ConvHexToInt(_task.QDMCom.GetNData(null, index + 1));
+						ushort sznKmk = (ushort)(sznCom + index);
 						string dicKey = Common.GetDicKey(sznKmk, szhundredsDigit, nEqNo);
-						_task.DataRD[dicKey] = num2;
+						_task.DataRD[dicKey] = value;
 					}
 					if (_task.GetEListType(sznCom) != EListType._OneKmk)
 					{
@@ -307,12 +305,12 @@ namespace IXNOREX
 			checked
 			{
 				_task.RunItemArr.Clear();
-				int num = _task.OCK.DisplayNumber - 1;
-				for (int i = 0; i <= num; i++)
+				int last = _task.OCK.DisplayNumber - 1;
+				for (int i = 0; i <= last; i++)
 				{
 					// Connectdevice holds zero-based indexes while device numbers start at 1.
-					int num2 = _task.OCK.Connectdevice[i] + 1;
-					switch (_task.Sendcomm.OptionChk(num2))
+					int nEqNo = _task.OCK.Connectdevice[i] + 1;
+					switch (_task.Sendcomm.OptionChk(nEqNo))
 					{
 					default:
 						continue;
@@ -323,8 +321,8 @@ namespace IXNOREX
 					case 2:
 						break;
 					}
-					_task.OCK.Connectstatusdevice[num2 - 1] = true;
-					_task.RunItemArr.Add((short)num2);
+					_task.OCK.Connectstatusdevice[nEqNo - 1] = true;
+					_task.RunItemArr.Add((short)nEqNo);
 				}
 				return 2;
 			}
@@ -333,9 +331,9 @@ namespace IXNOREX
 		internal short OptionChk(int nEqNo = 999)
 		{
 			short result = 0;
-			short num = 0;
-			short num2 = 0;
-			short num3 = 0;
+			short option138 = 0;
+			short option139 = 0;
+			short option137 = 0;
 			try
 			{
 				_task.ReadOptionError[nEqNo] = false;
@@ -350,36 +348,36 @@ namespace IXNOREX
 					// matching state they stay 0.
 					if (_task.RDFStat == ERDFs._CopyData)
 					{
-						num = _task.DataCopy[Common.GetDicKey(138, 0, nEqNo)];
-						num2 = _task.DataCopy[Common.GetDicKey(139, 0, nEqNo)];
-						num3 = _task.DataCopy[Common.GetDicKey(137, 0, nEqNo)];
+						option138 = _task.DataCopy[Common.GetDicKey(138, 0, nEqNo)];
+						option139 = _task.DataCopy[Common.GetDicKey(139, 0, nEqNo)];
+						option137 = _task.DataCopy[Common.GetDicKey(137, 0, nEqNo)];
 					}
 					if (_task.RDFStat == ERDFs._ReadFile)
 					{
-						num = _task.DataRead[Common.GetDicKey(138, 0, nEqNo)];
-						num2 = _task.DataRead[Common.GetDicKey(139, 0, nEqNo)];
-						num3 = _task.DataRead[Common.GetDicKey(137, 0, nEqNo)];
+						option138 = _task.DataRead[Common.GetDicKey(138, 0, nEqNo)];
+						option139 = _task.DataRead[Common.GetDicKey(139, 0, nEqNo)];
+						option137 = _task.DataRead[Common.GetDicKey(137, 0, nEqNo)];
 					}
 					if (_task.RDFStat == ERDFs._NoneFile)
 					{
-						num = _task.DataDefaut[Common.GetDicKey(138, 0, nEqNo)];
-						num2 = _task.DataDefaut[Common.GetDicKey(139, 0, nEqNo)];
-						num3 = _task.DataDefaut[Common.GetDicKey(137, 0, nEqNo)];
+						option138 = _task.DataDefaut[Common.GetDicKey(138, 0, nEqNo)];
+						option139 = _task.DataDefaut[Common.GetDicKey(139, 0, nEqNo)];
+						option137 = _task.DataDefaut[Common.GetDicKey(137, 0, nEqNo)];
 					}
 					if (_task.RDFStat == ERDFs._QDMFile)
 					{
-						num = _task.DataRD[Common.GetDicKey(138, 0, nEqNo)];
-						num2 = _task.DataRD[Common.GetDicKey(139, 0, nEqNo)];
-						num3 = _task.DataRD[Common.GetDicKey(137, 0, nEqNo)];
+						option138 = _task.DataRD[Common.GetDicKey(138, 0, nEqNo)];
+						option139 = _task.DataRD[Common.GetDicKey(139, 0, nEqNo)];
+						option137 = _task.DataRD[Common.GetDicKey(137, 0, nEqNo)];
 					}
 					if (_task.RDFStat == ERDFs._ScreenSettingValue)
 					{
-						num = _task.DataScreenSetting[Common.GetDicKey(138, 0, nEqNo)];
-						num2 = _task.DataScreenSetting[Common.GetDicKey(139, 0, nEqNo)];
-						num3 = _task.DataScreenSetting[Common.GetDicKey(137, 0, nEqNo)];
+						option138 = _task.DataScreenSetting[Common.GetDicKey(138, 0, nEqNo)];
+						option139 = _task.DataScreenSetting[Common.GetDicKey(139, 0, nEqNo)];
+						option137 = _task.DataScreenSetting[Common.GetDicKey(137, 0, nEqNo)];
 					}
 					// Returns 2 only when all three options match the source, 1 on any difference.
-					if (num3 == _task.DataRD[Common.GetDicKey(137, 0, nEqNo)] && num == _task.DataRD[Common.GetDicKey(138, 0, nEqNo)] && num2 == _task.DataRD[Common.GetDicKey(139, 0, nEqNo)])
+					if (option137 == _task.DataRD[Common.GetDicKey(137, 0, nEqNo)] && option138 == _task.DataRD[Common.GetDicKey(138, 0, nEqNo)] && option139 == _task.DataRD[Common.GetDicKey(139, 0, nEqNo)])
 					{
 						result = 2;
 					}
@@ -408,11 +406,11 @@ namespace IXNOREX
 			checked
 			{
 				_task.RunItemArr.Clear();
-				int num = _task.OCK.DisplayNumber - 1;
-				for (int i = 0; i <= num; i++)
+				int last = _task.OCK.DisplayNumber - 1;
+				for (int i = 0; i <= last; i++)
 				{
-					int num2 = _task.OCK.Connectdevice[i] + 1;
-					switch (_task.Sendcomm.ConnectChk(num2))
+					int nEqNo = _task.OCK.Connectdevice[i] + 1;
+					switch (_task.Sendcomm.ConnectChk(nEqNo))
 					{
 					default:
 						continue;
@@ -423,8 +421,8 @@ namespace IXNOREX
 					case 2:
 						break;
 					}
-					_task.OCK.Connectstatusdevice[num2 - 1] = true;
-					_task.RunItemArr.Add((short)num2);
+					_task.OCK.Connectstatusdevice[nEqNo - 1] = true;
+					_task.RunItemArr.Add((short)nEqNo);
 				}
 				return 2;
 			}
@@ -435,31 +433,31 @@ namespace IXNOREX
 			short result = 0;
 			try
 			{
-				ushort num = 0;
+				ushort nCom = 0;
 				// Marking the port closed makes SendDT close and reopen it before this first
 				// command.
 				_task.ComPortOpen = false;
 				string eqAddr = _task.GetEqAddr(nEqNo);
 				eqAddr = eqAddr.ToUpper();
-				string sendCommand = _task.Com_Kmk[(int)num];
-				string dicKey = Common.GetDicKey(num, 0, nEqNo);
-				string text;
+				string sendCommand = _task.Com_Kmk[nCom];
+				string dicKey = Common.GetDicKey(nCom, 0, nEqNo);
+				string reply;
 				try
 				{
-					text = _task.Sendcomm.ReadDT(eqAddr, sendCommand, 3);
+					reply = _task.Sendcomm.ReadDT(eqAddr, sendCommand, 3);
 				}
 				catch (Exception)
 				{
 					CommErrorShow();
 					return result;
 				}
-				Ecst ecst = _task.ComErrMk(nEqNo, text);
+				Ecst ecst = _task.ComErrMk(nEqNo, reply);
 				if (ecst == Ecst._OK)
 				{
 					_task.DataRD[dicKey] = (short)API.ConvHexToInt(_task.QDMCom.GetNData(null, 1));
 					// The device answers as expected only when item 0 equals its entry in Com_Skc;
 					// any other value returns 1.
-					if (_task.DataRD[dicKey] == _task.Com_Skc[(int)num])
+					if (_task.DataRD[dicKey] == _task.Com_Skc[nCom])
 					{
 						result = 2;
 						_task.DataEmpty[dicKey] = false;
@@ -489,28 +487,28 @@ namespace IXNOREX
 			bool result = true;
 			try
 			{
-				ushort num = 2;
+				ushort nCom = 2;
 				_task.ComPortOpen = false;
 				string eqAddr = _task.GetEqAddr(_task.OCK.ConnectNo);
 				eqAddr = eqAddr.ToUpper();
-				string sendCommand = _task.Com_Kmk[(int)num];
-				string dicKey = Common.GetDicKey(num, 0, 1);
-				string text;
+				string sendCommand = _task.Com_Kmk[nCom];
+				string dicKey = Common.GetDicKey(nCom, 0, 1);
+				string reply;
 				try
 				{
-					text = _task.Sendcomm.ReadDT(eqAddr, sendCommand, 3);
+					reply = _task.Sendcomm.ReadDT(eqAddr, sendCommand, 3);
 				}
 				catch (Exception)
 				{
 					CommErrorShow();
 					return result;
 				}
-				Ecst ecst = _task.ComErrMk(nEqNo, text);
+				Ecst ecst = _task.ComErrMk(nEqNo, reply);
 				if (ecst == Ecst._OK)
 				{
 					string dicKey2 = Common.GetDicKey(2, 0, 1);
-					short num2 = (short)API.ConvHexToInt(_task.QDMCom.GetNData(null, 1));
-					_task.CheckOption_InforFlag.IntData = num2;
+					short value = (short)API.ConvHexToInt(_task.QDMCom.GetNData(null, 1));
+					_task.CheckOption_InforFlag.IntData = value;
 					// Bit value 4 of item 2 decides the result; a failed reply also returns true.
 					if (_task.CheckOption_InforFlag.BitONCheck(4))
 					{
@@ -544,17 +542,17 @@ namespace IXNOREX
 				string sendCommand = "0000";
 				string eqAddr = _task.GetEqAddr(neqNo);
 				eqAddr = eqAddr.ToUpper();
-				string text;
+				string reply;
 				try
 				{
-					text = _task.Sendcomm.ReadDT(eqAddr, sendCommand, 3);
+					reply = _task.Sendcomm.ReadDT(eqAddr, sendCommand, 3);
 				}
 				catch (Exception)
 				{
 					CommErrorShow();
 					return result;
 				}
-				Ecst ecst = _task.ComErrMk(connectNo, text);
+				Ecst ecst = _task.ComErrMk(connectNo, reply);
 				if (ecst == Ecst._OK)
 				{
 					_task.ReadPRSNo = (short)API.ConvHexToInt(_task.QDMCom.GetNData(null, 1));
@@ -582,18 +580,17 @@ namespace IXNOREX
 			string result;
 			lock (_lock)
 			{
-				string text = string.Empty;
+				string reply = string.Empty;
 				if (!_task.Live)
 				{
-					result = text;
+					result = reply;
 				}
 				else
 				{
 					if (!_task.ComUpdate_ComPortOpen)
 					{
 						_task.DataUpdateCom.PortClose();
-						bool flag = _task.DataUpdateCom.PortOpen();
-						if (flag)
+						if (_task.DataUpdateCom.PortOpen())
 						{
 							_task.ComUpdate_ComPortOpen = true;
 						}
@@ -610,14 +607,14 @@ namespace IXNOREX
 					_task.DataUpdateCom.TimeOut = 3000;
 					try
 					{
-						text = _task.DataUpdateCom.RWComm(Header, ByteNo, szAddr, szData, szOther, szSum, sRtry);
+						reply = _task.DataUpdateCom.RWComm(Header, ByteNo, szAddr, szData, szOther, szSum, sRtry);
 					}
 					catch (Exception)
 					{
 						_task.ComUpdate_ComPortOpen = false;
 						return string.Empty;
 					}
-					result = text;
+					result = reply;
 				}
 			}
 			return result;
@@ -628,23 +625,23 @@ namespace IXNOREX
 			short result = 0;
 			try
 			{
-				ushort num = 142;
-				string text = _task.Com_Kmk[(int)num];
+				ushort nCom = 142;
+				string sendCommand = _task.Com_Kmk[nCom];
 				_task.ComPortOpen = false;
 				string eqAddr = _task.GetEqAddr(nEqNo);
 				eqAddr = eqAddr.ToUpper();
-				string dicKey = Common.GetDicKey(num, 0, 1);
-				string text2;
+				string dicKey = Common.GetDicKey(nCom, 0, 1);
+				string reply;
 				try
 				{
-					text2 = _task.Sendcomm.ReadDT(eqAddr, text, 1);
+					reply = _task.Sendcomm.ReadDT(eqAddr, sendCommand, 1);
 				}
 				catch (Exception)
 				{
 					CommErrorShow();
 					return result;
 				}
-				Ecst ecst = _task.ComErrMk(nEqNo, text2);
+				Ecst ecst = _task.ComErrMk(nEqNo, reply);
 				if (ecst == Ecst._OK)
 				{
 					_task.DataRD[dicKey] = (short)API.ConvHexToInt(_task.QDMCom.GetNData(null, 1));
