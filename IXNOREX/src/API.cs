@@ -106,13 +106,13 @@ namespace IXNOREX
 		/// </summary>
 		public static Control[] GetAllControls(Control top)
 		{
-			ArrayList arrayList = new ArrayList();
+			ArrayList controls = new ArrayList();
 			foreach (Control control in top.Controls)
 			{
-				arrayList.Add(control);
-				arrayList.AddRange(GetAllControls(control));
+				controls.Add(control);
+				controls.AddRange(GetAllControls(control));
 			}
-			return (Control[])arrayList.ToArray(typeof(Control));
+			return (Control[])controls.ToArray(typeof(Control));
 		}
 
 		public static bool PeekMessageEx(ref MSG lpMsg, int hwnd, int wMsgFilterMin, int wMsgFilterMax, PeekMsgOption wRemoveMsg)
@@ -127,19 +127,15 @@ namespace IXNOREX
 
 		public static string ConvByteToString(byte bytData)
 		{
-			byte[] bytDatas;
-			byte[] array = new byte[1];
-			array[0] = bytData;
-			bytDatas = array;
-			return ConvByteToString(bytDatas);
+			return ConvByteToString(new byte[] { bytData });
 		}
 
 		public static string ConvByteToString(byte[] bytDatas)
 		{
-			string @string = Encoding.GetEncoding("ASCII").GetString(bytDatas);
+			string ascii = Encoding.GetEncoding("ASCII").GetString(bytDatas);
 			// A NUL byte in the reply becomes the character "0", so fixed-width fields keep their
 			// length when shown or parsed.
-			return @string.Replace("\0", "0");
+			return ascii.Replace("\0", "0");
 		}
 
 		/// <summary>
@@ -265,13 +261,13 @@ namespace IXNOREX
 		/// </summary>
 		public static string DecToBin(long szValue)
 		{
-			string text = "0";
-			for (long num2 = szValue; num2 > 0; num2 /= 2L)
+			string szBin = "0";
+			for (long rest = szValue; rest > 0; rest /= 2L)
 			{
-				text = text.Insert(1, (szValue % 2L).ToString());
+				szBin = szBin.Insert(1, (szValue % 2L).ToString());
 				szValue /= 2L;
 			}
-			return text;
+			return szBin;
 		}
 
 		/// <summary>
@@ -280,26 +276,26 @@ namespace IXNOREX
 		/// </summary>
 		public static long BinToDec(string szValue)
 		{
-			long num = 0L;
-			int num2 = 1;
-			int num3 = Convert.ToInt32(szValue);
+			long result = 0L;
+			int weight = 1;
+			int digits = Convert.ToInt32(szValue);
 			int i = 1;
-			while (num3 > 0)
+			while (digits > 0)
 			{
-				int num4 = num3 % 10;
+				int digit = digits % 10;
 				if (i == 1)
 				{
-					num2 = num2;
+					weight = weight;
 				}
 				else
 				{
-					num2 *= 2;
+					weight *= 2;
 				}
-				num += num4 * num2;
+				result += digit * weight;
 				i++;
-				num3 /= 10;
+				digits /= 10;
 			}
-			return num;
+			return result;
 		}
 
 		/// <summary>
@@ -308,12 +304,12 @@ namespace IXNOREX
 		/// </summary>
 		public static long RollRight(long Value, byte n)
 		{
-			string text = DecToBin(Value);
+			string szBin = DecToBin(Value);
 			long result;
-			if (n < text.Length)
+			if (n < szBin.Length)
 			{
-				text = Left(text, text.Length - n);
-				result = BinToDec(text);
+				szBin = Left(szBin, szBin.Length - n);
+				result = BinToDec(szBin);
 			}
 			else
 			{
