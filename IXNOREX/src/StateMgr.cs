@@ -23,25 +23,25 @@ namespace IXNOREX
 		{
 			get
 			{
-				bool[] array = new bool[16];
+				bool[] data = new bool[16];
 				checked
 				{
-					int num = 0;
-					int num2;
+					int i = 0;
+					int onState;
 					do
 					{
-						// Bit num of the state maps to array slot num, so slot 0 is the least
+						// Bit i of the state maps to array slot i, so slot 0 is the least
 						// significant bit.
-						num2 = 1 << num;
-						if ((_state & num2) != 0)
+						onState = 1 << i;
+						if ((_state & onState) != 0)
 						{
-							array[num] = true;
+							data[i] = true;
 						}
-						num++;
+						i++;
 					}
-					while (num <= 15);
+					while (i <= 15);
 				}
-				return array;
+				return data;
 			}
 		}
 
