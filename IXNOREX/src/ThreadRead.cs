@@ -184,7 +184,7 @@ namespace IXNOREX
                 // whatever the number of failed devices.
                 foreach (var ReadEqNo in _RunnEqNoArr.ToList())
                 {
-                    if (_task.ComunicationError[(int)ReadEqNo] == true)
+                    if (_task.ComunicationError[ReadEqNo] == true)
                     {
                         string message = string.Format(Resources.msg143);
                         MessageBox.Show(message, Resources.msg000, MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -174,10 +174,10 @@ namespace IXNOREX
                         // write-error flag below is set in either case.
                         if (ecRet != Ecst._OK && !SIFWriteFlg)
                         {
-                            _task.ComErrorLst.KmkIndex[(int)_task.ComErrorNo] = kmk;
-                            _task.ComErrorLst.CHIndex[(int)_task.ComErrorNo] = ch;
-                            _task.ComErrorLst.neqNoIndex[(int)_task.ComErrorNo] = (ushort)nEqNo;
-                            _task.ComErrorLst.ErrorIndex[(int)_task.ComErrorNo] = ecRet;
+                            _task.ComErrorLst.KmkIndex[_task.ComErrorNo] = kmk;
+                            _task.ComErrorLst.CHIndex[_task.ComErrorNo] = ch;
+                            _task.ComErrorLst.neqNoIndex[_task.ComErrorNo] = (ushort)nEqNo;
+                            _task.ComErrorLst.ErrorIndex[_task.ComErrorNo] = ecRet;
                             _task.ComErrorNo++;
                         }
 
