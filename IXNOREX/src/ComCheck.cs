@@ -510,7 +510,7 @@ namespace IXNOREX
 					short value = (short)API.ConvHexToInt(_task.QDMCom.GetNData(null, 1));
 					_task.CheckOption_InforFlag.IntData = value;
 					// Bit value 4 of item 2 decides the result; a failed reply also returns true.
-					if (_task.CheckOption_InforFlag.BitONCheck(4))
+					if (_task.CheckOption_InforFlag.BitONCheck(BIT.B2))
 					{
 						result = true;
 					}
