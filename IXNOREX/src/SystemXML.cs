@@ -22,10 +22,10 @@ namespace IXNOREX
 
             // A null result means no settings were read; the default-filled instance built above
             // is kept so every field still has a usable value.
-            object obj = Common.XMLRead(SYSTEM_XML, typeof(SystemParamater));
-            if (obj != null)
+            object loaded = Common.XMLRead(SYSTEM_XML, typeof(SystemParamater));
+            if (loaded != null)
             {
-                _Paramater = (SystemParamater)obj;
+                _Paramater = (SystemParamater)loaded;
             }
             else
             {
