@@ -200,7 +200,7 @@ namespace IXNOREX
                         idataint = _task.DataRD[Common.GetDicKey(6, 0, _task.RunItemArr[i])];
                         // Worked example: a register value of 0x8001 gives 1 at nloop 0 (bit 15)
                         // and at nloop 15 (bit 0), and 0 everywhere else.
-                        int idigit = (int)((idataint & Bit[15 - nloop]) >> (15 - nloop));
+                        int idigit = (idataint & Bit[15 - nloop]) >> (15 - nloop);
                         szkikititle = rm.GetString(string.Format("Select_Main_EventOut_" + idigit.ToString("00")));
                         cell.Value = szkikititle;
 
@@ -247,7 +247,7 @@ namespace IXNOREX
                         if (CelldgvNo.GetType() == typeof(DataGridViewComboBoxCell))
                         {
                             idataint = _task.DataRD[Common.GetDicKey(6, 0, _task.RunItemArr[i])];
-                            int idigit = (int)((idataint & Bit[15 - nloop]) >> (15 - nloop));
+                            int idigit = (idataint & Bit[15 - nloop]) >> (15 - nloop);
                             szkikititle = rm.GetString(string.Format("Select_Main_EventOut_" + idigit.ToString("00")));
 
                             if (CelldgvNo.Value.ToString() != szkikititle)
@@ -309,18 +309,18 @@ namespace IXNOREX
             {
                 string key = Common.GetDicKey(103, 0, _task.RunItemArr[i]);
 
-                if ((int)_task.OnlineStat == (int)OnlineStatus._Offline && !_task.DataEmpty[key])
+                if (_task.OnlineStat == OnlineStatus._Offline && !_task.DataEmpty[key])
                 {
 
                     dgvNo[CH1No, i].Style.BackColor = Color.White;
 
                     for (int nloop = 0; nloop <= AllBitNo; nloop++)
                     {
-                        int iStatGroup = _task.OptionFlag[(int)_task.RunItemArr[i]].IntData;
+                        int iStatGroup = _task.OptionFlag[_task.RunItemArr[i]].IntData;
                         if (iStatGroup == (int)EStatusGroup.HC_UDC || iStatGroup == (int)EStatusGroup.QUD || iStatGroup == (int)EStatusGroup.PRH_PRF_QDH || iStatGroup == (int)EStatusGroup.TOS)
                         {
                             itemp = _task.DataRD[Common.GetDicKey(6, 0, _task.RunItemArr[i])];
-                            int idigit = (int)((itemp & Bit[15 - nloop]) >> (15 - nloop));
+                            int idigit = (itemp & Bit[15 - nloop]) >> (15 - nloop);
                             if (idigit == 1)
                             {
                                 // Red marks a bit value of 1.
