@@ -149,8 +149,6 @@ namespace IXNOREX
 
         private void CreateDataForDgv(DataGridView dgvNo)
         {
-            ResourceManager rm = Properties.Resources.ResourceManager;
-
             // Rows are cleared first so that a repeated call does not duplicate device rows.
             dgvNo.Rows.Clear();
 
@@ -370,11 +368,9 @@ namespace IXNOREX
 
                 ushort Reg;
                 string dataWR = string.Empty;
-                string szkikititle = string.Empty;
                 int comnoint;
                 DataGridView dgvNo = (DataGridView)sender;
                 DataGridViewCell CelldgvNo = dataGridView1[nCol, nRow];
-                ResourceManager rm = Properties.Resources.ResourceManager;
 
                 // Column 0 holds the device name and is never written.
                 if (nRow >= 0 && nCol > 0 && CelldgvNo.GetType() == typeof(DataGridViewComboBoxCell) && dgvNo.IsCurrentCellDirty)
@@ -418,8 +414,7 @@ namespace IXNOREX
                     }
                     catch (Exception ex)
                     {
-                        var message = ex.Message;
-                        MessageBox.Show(message, MethodInfo.GetCurrentMethod().Name);
+                        MessageBox.Show(ex.Message, MethodInfo.GetCurrentMethod().Name);
                     }
                 }
             }
@@ -496,7 +491,6 @@ namespace IXNOREX
                 {
                     int nRow = e.RowIndex;
                     int nCol = e.ColumnIndex;
-                    ResourceManager rm = Properties.Resources.ResourceManager;
                     _task.GetComNoFromDatagridviewcell(_task.SelectedNodeNo, nRow, 0);
 
                     for (int i = 0; i < _task.OCK.DisplayNumber; i++)

@@ -140,7 +140,6 @@ namespace IXNOREX
 			_task.ComErrorLst.MemoStrIndex = new ushort[360];
 
 			//20190830 Start オンラインの取り込み先は今オフラインならオフライン
-			List<ComRWInf> _AllRdLst = _task.GetItemList(EListType._AllRD, 0);
 			// DataRD is filled from the source named by RDFStat before sending. A state that is
 			// not listed leaves DataRD as it is.
 			switch (_task.RDFStat)
@@ -208,7 +207,6 @@ namespace IXNOREX
 				}
 				else
 				{
-					string nAdd = Common.GetDicKey(103, 0, 1);
 					for (int i = 1; i <= 16; i++)
 					{
 						_task.Mon1_StateFlag[i - 1].IntData = 0;
@@ -271,7 +269,6 @@ namespace IXNOREX
 				}
 				else
 				{
-					string nAdd = Common.GetDicKey(103, 0, 1);
 					for (int i = 0; i < 4; i++)
 					{
 						_task.Mon1_StateFlag[i].IntData = 0;
