@@ -24,7 +24,7 @@ namespace IXNOREX
         /// Bit[k] equals 1 &lt;&lt; k. Grid column nloop + 1 reads Bit[15 - nloop], so column 1
         /// (header CH16) maps to bit 15 and column 16 (header CH1) maps to bit 0.
         /// </summary>
-        public ushort[] Bit = new ushort[] { 0x1, 0x2, 0x4, 0x8, 0x10, 0x20, 0x40, 0x80, 0x100, 0x200, 0x400, 0x800, 0x1000, 0x2000, 0x4000, 0x8000 };
+        public ushort[] Bit = new ushort[] { BIT.B0, BIT.B1, BIT.B2, BIT.B3, BIT.B4, BIT.B5, BIT.B6, BIT.B7, BIT.B8, BIT.B9, BIT.B10, BIT.B11, BIT.B12, BIT.B13, BIT.B14, BIT.B15 };
 
         private const Int32 CH1No = 0;
         private const Int32 CH2No = 1;
