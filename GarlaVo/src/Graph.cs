@@ -717,7 +717,7 @@ namespace GarlaVo
             //AutoModeOfHours
             DateTime TimeAutoMode;
             DateTime nowTime = DateTime.Now;
-            TimeAutoMode = new DateTime(nowTime.Year, nowTime.Month, nowTime.Day);
+            TimeAutoMode = new DateTime(nowTime.Year, DateTime.Now.Month, DateTime.Now.Day);
 
             // The auto period is stored in ticks, and the list starts at 1 hour. Example: a 3-hour
             // period selects index 2. A period under one hour gives -1, which clears the
