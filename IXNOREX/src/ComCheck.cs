@@ -227,7 +227,6 @@ namespace IXNOREX
 			eqAddr = eqAddr.ToUpper();
 			string reply = string.Empty;
 			string sendCommand = _task.Com_Kmk[sznCom];
-			sendCommand = _task.Com_Kmk[sznCom];
 			sendCommand = sendCommand.ToUpper();
 			string item = string.Format("{0:x4}", szDataNo);
 			item = item.ToUpper();

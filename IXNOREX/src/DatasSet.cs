@@ -517,11 +517,9 @@ namespace IXNOREX
         /// <param name="sznCom"></param>
         private void MonitorUpdate(int nEqNo, ushort sznCom)
         {
-            ushort nTempCom = sznCom;
-
             // Only control, input and output feed the monitor flags. Addresses 132 and 171 are
             // stored in DataRD only.
-            switch (nTempCom)
+            switch (sznCom)
             {
                 case 103:
                     _task.Mon1_StateFlag[nEqNo].IntData = _task.DataRD[Common.GetDicKey(103, 0, nEqNo)];

@@ -52,7 +52,7 @@ namespace IXNOREX
         public short SelectedNodeNo = 0;
         public STDComm QDMCom;
         public bool UploadComunicationError = false;
-        public bool DownloadloadComunicationError = false;
+        public bool DownloadComunicationError = false;
         public GraphSystemInfor _graphSystemInfor;
         public StateMgr Option_InforFlag = null;
 
@@ -2981,7 +2981,6 @@ namespace IXNOREX
             String sFuncCode = null;             //機能コード
             Ecst bReturn = Ecst._OK;
 
-            bReturn = Ecst._OK;
             //-- ERROR CHK -----------------//
             if (QDMCom.SelectProtocol == 3)
             {

@@ -210,7 +210,7 @@ namespace IXNOREX
                     //アップ/ダウンエラー時、通信エラーかアップ/ダウンどちらのエラーか
                     if (_task.ComunicationError[nEqNo] == true)
                     {
-                        _task.DownloadloadComunicationError = true;
+                        _task.DownloadComunicationError = true;
                         _task.FormErrorUpdateReq = true;
 
                         if (_task.Download_WriteError == true)

@@ -105,7 +105,7 @@ namespace IXNOREX
                     break;
             }
 
-			_task.DownloadloadComunicationError = false;//通信エラーフラグをクリア
+			_task.DownloadComunicationError = false;//通信エラーフラグをクリア
 			_nTargetEqNo = _task.OCK.ConnectNo;
 
 			// The handler is detached before the abort, so the old thread's completion cannot run
@@ -192,9 +192,9 @@ namespace IXNOREX
 		private void _writeThread_OnComplete(object sender, EventArgs e)
 		{
 			//中断or通信エラー発生時
-			if ((_writeThread.Abort) || (_task.DownloadloadComunicationError))
+			if ((_writeThread.Abort) || (_task.DownloadComunicationError))
 			{
-				_task.DownloadloadComunicationError = false;
+				_task.DownloadComunicationError = false;
 
 				//オフラインならば、オフラインの通信周期処理を再開する。
 				if (_task.OnlineStat == OnlineStatus._Offline)
