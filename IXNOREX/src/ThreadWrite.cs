@@ -205,6 +205,7 @@ namespace IXNOREX
 
                 // The loop ends at the first warning: the first device with a communication error,
                 // or else a refused write.
+                bool bAnyComError = _nWriteEqNoArr.Any(n => _task.ComunicationError[n]);
                 foreach(short nEqNo in _nWriteEqNoArr.ToList())
                 {
                     //アップ/ダウンエラー時、通信エラーかアップ/ダウンどちらのエラーか
@@ -231,7 +232,7 @@ namespace IXNOREX
                     }
                     else
                     {
-                        if(_task.Download_WriteError == true && !_nWriteEqNoArr.Any(n => _task.ComunicationError[n]))
+                        if(_task.Download_WriteError == true && !bAnyComError)
                         {
                             _task.FormErrorUpdateReq = true;
                             s = string.Format(Properties.Resources.msg150);
